@@ -999,7 +999,7 @@ namespace PV2004
 			VeltaLia.OstrotaOmitana2005 oo;
 
 			VeltaLia.porezovavarianta var=VeltaLia.PVBasic.PrazdnaVarianta();
-			var.vyber_objemu=VeltaLia.vyber.objem;
+			var.vyber_objemu=VeltaLia.vyber.surovina;
 			var.objem=100;
 
 			p=new VeltaLia.Prizma2005(this.Simplex.dataprojektu,var); 
@@ -1014,7 +1014,7 @@ namespace PV2004
 			for (int i=0; i<this.Simplex.rezivo.Count; i++)
 			{
 				vd=(VeltaLia.vysledek_detail) this.Simplex.rezivo[i];
-				if (vd.typ==VeltaLia.typ_promenne.promenna)
+				if (vd.typ==VeltaLia.typ_promenne.zakladni)
 				{
 					skupinasuroviny=vd.index_suroviny;
 					vp=vd.velikost_promenne;
@@ -1031,7 +1031,7 @@ namespace PV2004
 							break;
 						}
 						
-						case VeltaLia.druh_porezu.ostro:
+						case VeltaLia.druh_porezu.na_ostro:
 						{
 							o.Tloustka=vd.tloustka;
 							o.Sirka=vd.sirka;
@@ -1042,7 +1042,7 @@ namespace PV2004
 							break;
 						}
 
-						case VeltaLia.druh_porezu.omitana:
+						case VeltaLia.druh_porezu.ostro_s_omitanim:
 						{
 							oo.Tloustka=vd.tloustka;
 							oo.Sirka=vd.sirka;
@@ -1240,7 +1240,7 @@ namespace PV2004
 			VeltaLia.OstrotaOmitana2005 oo;
 
 			VeltaLia.porezovavarianta var=VeltaLia.PVBasic.PrazdnaVarianta();
-			var.vyber_objemu=VeltaLia.vyber.objem;
+			var.vyber_objemu=VeltaLia.vyber.surovina;
 			var.objem=100;
 
 			p=new VeltaLia.Prizma2005(this.dataprojektu,var); 
@@ -1267,12 +1267,12 @@ namespace PV2004
 						RenderVytezPrizma(j,i,p,out vytezstred,out vytezbok,out vytezpiliny,out vytezstepky,out cenovavytez,out cenaerr);
 					}
 
-					if (rs.porez==VeltaLia.druh_porezu.ostro)
+					if (rs.porez==VeltaLia.druh_porezu.na_ostro)
 					{
 						RenderVytezOstrota(j,i,o,out vytezstred,out vytezbok,out vytezpiliny,out vytezstepky,out cenovavytez,out cenaerr);
 					}
 
-					if (rs.porez==VeltaLia.druh_porezu.omitana)
+					if (rs.porez==VeltaLia.druh_porezu.ostro_s_omitanim)
 					{
 						RenderVytezOstrotaOmitana(j,i,oo,out vytezstred,out vytezbok,out vytezpiliny,out vytezstepky,out cenovavytez,out cenaerr);
 					}						
@@ -1280,7 +1280,7 @@ namespace PV2004
 					if (vytezstred>0)
 					{
 						vd=new VeltaLia.vysledek_detail();
-						vd.typ=VeltaLia.typ_promenne.promenna;
+						vd.typ=VeltaLia.typ_promenne.zakladni;
 						vd.index_sloupce=cislostart;
 						cislostart++;
 						vd.velikost_promenne=-1;
@@ -1302,7 +1302,7 @@ namespace PV2004
 						vd.mincep=so.mincep;
 						vd.maxcep=so.maxcep;
 						Simplex.rezivo.Add(vd);
-						if (Simplex.typsimplexu != VeltaLia.typ_simplexu.cenova)
+						if (Simplex.typsimplexu != VeltaLia.typ_simplexu.maximalizaceceny)
 						{
 							if (cenaerr.Length>0 && Simplex.ocenit==true)
 							{
@@ -1312,7 +1312,7 @@ namespace PV2004
 							}
 						}
 
-						if (Simplex.typsimplexu == VeltaLia.typ_simplexu.cenova && cenaerr.Length>0)
+						if (Simplex.typsimplexu == VeltaLia.typ_simplexu.maximalizaceceny && cenaerr.Length>0)
 						{
 							cenaerr="Nelze uskutečnit cenovou optimalizaci, protože ceník projektu neobsahuje všechny potřebné údaje:\n\n"+cenaerr;
 							MessageBox.Show(this, cenaerr, "Ocenění výsledku výpočtu",MessageBoxButtons.OK,MessageBoxIcon.Warning);
@@ -1325,7 +1325,7 @@ namespace PV2004
 				if (rs.minimum>0)
 				{
 					vd=new VeltaLia.vysledek_detail();
-					vd.typ=VeltaLia.typ_promenne.precislo;
+					vd.typ=VeltaLia.typ_promenne.vyrovnavaci;
 					vd.index_sloupce=cislostart;
 					cislostart++;
 					vd.velikost_promenne=-1;
@@ -1344,7 +1344,7 @@ namespace PV2004
 				for (int i=0;i<Simplex.rezivo.Count;i++)
 				{
 					vd=(VeltaLia.vysledek_detail) Simplex.rezivo[i];
-					if (vd.index_suroviny==j && vd.typ==VeltaLia.typ_promenne.promenna)
+					if (vd.index_suroviny==j && vd.typ==VeltaLia.typ_promenne.zakladni)
 						Simplex.drevina.Add(vd);
 				}
 			}
@@ -1366,7 +1366,7 @@ namespace PV2004
 				return false;
 			}
 
-			if (Simplex.typsimplexu == VeltaLia.typ_simplexu.cenova && !this.dataprojektu.booCenik)
+			if (Simplex.typsimplexu == VeltaLia.typ_simplexu.maximalizaceceny && !this.dataprojektu.booCenik)
 			{
 				MessageBox.Show(this,"Nelze realizovat cenovou optimalizaci, protože v projektu chybí ceník !", "Ceník řeziva",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return false;
@@ -1379,7 +1379,7 @@ namespace PV2004
 			}
 
 			VeltaLia.rezivo_simplex rs;
-			if (Simplex.typsimplexu != VeltaLia.typ_simplexu.cenova)
+			if (Simplex.typsimplexu != VeltaLia.typ_simplexu.maximalizaceceny)
 			{
 				if (this.Simplex.ocenit && !this.dataprojektu.booCenik)
 				{
@@ -1424,7 +1424,7 @@ namespace PV2004
 			for (int i=0;i<this.dataprojektu.Rezivo.rezivosimplex.Count ;i++)
 			{
 				rs=(VeltaLia.rezivo_simplex) this.dataprojektu.Rezivo.rezivosimplex[i];
-				if (rs.porez==VeltaLia.druh_porezu.ostro)
+				if (rs.porez==VeltaLia.druh_porezu.na_ostro)
 				{
 					VeltaLia.Ostrota2005 p=new VeltaLia.Ostrota2005(this.dataprojektu);
 					if (!p.KomplexnostDatSimplexuOK(out chyba))
@@ -1441,7 +1441,7 @@ namespace PV2004
 			for (int i=0;i<this.dataprojektu.Rezivo.rezivosimplex.Count ;i++)
 			{
 				rs=(VeltaLia.rezivo_simplex) this.dataprojektu.Rezivo.rezivosimplex[i];
-				if (rs.porez==VeltaLia.druh_porezu.omitana)
+				if (rs.porez==VeltaLia.druh_porezu.ostro_s_omitanim)
 				{
 					VeltaLia.OstrotaOmitana2005 p=new VeltaLia.OstrotaOmitana2005(this.dataprojektu);
 					if (!p.KomplexnostDatSimplexuOK(out chyba))
@@ -1468,7 +1468,7 @@ namespace PV2004
 			Simplex.rezivo=new ArrayList();
 			Simplex.drevina=new ArrayList();
 			Simplex.typsimplexu=typsimplexu;
-			if (Simplex.typsimplexu == VeltaLia.typ_simplexu.cenova) Simplex.ocenit=true;
+			if (Simplex.typsimplexu == VeltaLia.typ_simplexu.maximalizaceceny) Simplex.ocenit=true;
 			Simplex.nazev=nazev;
 			Simplex.delka=delka;
 			Simplex.minimumprizma=minimumprizma;
@@ -1492,7 +1492,7 @@ namespace PV2004
 				vd=(VeltaLia.vysledek_detail) this.Simplex.rezivo[i];
 				if (vd.index_reziva==indexReziva)
 				{
-					if (vd.typ==VeltaLia.typ_promenne.promenna)
+					if (vd.typ==VeltaLia.typ_promenne.zakladni)
 					{
 						sw.Write(vd.vytezstred);
 						if (ZapsatUcelovouFunkci)
@@ -1500,23 +1500,23 @@ namespace PV2004
 							double hh;
 							switch (Simplex.typsimplexu)
 							{
-								case VeltaLia.typ_simplexu.objemova:
+								case VeltaLia.typ_simplexu.minimalizacesuroviny:
 								{
 									UcelovaFunkce.Add(1.0);
 									break;
 								}
-								case VeltaLia.typ_simplexu.vytezova:
+								case VeltaLia.typ_simplexu.maximalizacestredu:
 								{
 									UcelovaFunkce.Add(vd.vytezstred);
 									break;
 								}
-								case VeltaLia.typ_simplexu.vytezova2:
+								case VeltaLia.typ_simplexu.maximalizacecelkem:
 								{
 									hh=vd.vytezstred+vd.vytezbok;
 									UcelovaFunkce.Add(hh);
 									break;
 								}
-								case VeltaLia.typ_simplexu.cenova:
+								case VeltaLia.typ_simplexu.maximalizaceceny:
 								{
 									hh=vd.cenovavytez.stred;
 									if (vd.cenovavytez.bokTAM>0) hh=hh+vd.cenovavytez.bokTAM;
@@ -1530,29 +1530,29 @@ namespace PV2004
 							}
 						}
 					}
-					if (vd.typ==VeltaLia.typ_promenne.precislo)
+					if (vd.typ==VeltaLia.typ_promenne.vyrovnavaci)
 					{
 						sw.Write(koef);
 						if (ZapsatUcelovouFunkci)
 						{
 							switch (Simplex.typsimplexu)
 							{
-								case VeltaLia.typ_simplexu.objemova:
+								case VeltaLia.typ_simplexu.minimalizacesuroviny:
 								{
 									UcelovaFunkce.Add(1000.0);
 									break;
 								}
-								case VeltaLia.typ_simplexu.vytezova:
+								case VeltaLia.typ_simplexu.maximalizacestredu:
 								{
 									UcelovaFunkce.Add(-1000.0);
 									break;
 								}
-								case VeltaLia.typ_simplexu.vytezova2:
+								case VeltaLia.typ_simplexu.maximalizacecelkem:
 								{
 									UcelovaFunkce.Add(-1000.0);
 									break;
 								}
-								case VeltaLia.typ_simplexu.cenova:
+								case VeltaLia.typ_simplexu.maximalizaceceny:
 								{
 									UcelovaFunkce.Add(-100000.0);
 									break;
@@ -1577,12 +1577,12 @@ namespace PV2004
 			for (int i=0;i<this.Simplex.rezivo.Count;i++)
 			{
 				vd=(VeltaLia.vysledek_detail) this.Simplex.rezivo[i];
-				if (vd.typ==VeltaLia.typ_promenne.promenna && (vd.porez==porez || (porez==VeltaLia.druh_porezu.ostro && vd.porez==VeltaLia.druh_porezu.omitana)))
+				if (vd.typ==VeltaLia.typ_promenne.zakladni && (vd.porez==porez || (porez==VeltaLia.druh_porezu.na_ostro && vd.porez==VeltaLia.druh_porezu.ostro_s_omitanim)))
 				{
 					// pocitam jen s polotovary jedne skupiny a ne pomocnymi promennymi
 					sw.Write(vd.vytezstred);
 				}
-				if (vd.typ==VeltaLia.typ_promenne.precislo || (vd.porez != VeltaLia.druh_porezu.omitana && vd.porez!=porez) || (vd.porez==VeltaLia.druh_porezu.omitana && porez!=VeltaLia.druh_porezu.ostro))
+				if (vd.typ==VeltaLia.typ_promenne.vyrovnavaci || (vd.porez != VeltaLia.druh_porezu.ostro_s_omitanim && vd.porez!=porez) || (vd.porez==VeltaLia.druh_porezu.ostro_s_omitanim && porez!=VeltaLia.druh_porezu.na_ostro))
 				{
 					// pomocne promenne a polotovary jine skupiny nevadi - jen jiz existuji v matici
 					sw.Write(nula);
@@ -1665,11 +1665,11 @@ namespace PV2004
 				for (int j=0;j<Simplex.rezivo.Count ;j++)
 				{
 					vd=(VeltaLia.vysledek_detail) Simplex.rezivo[j];
-					if (vd.typ==VeltaLia.typ_promenne.promenna & vd.index_suroviny==i)
+					if (vd.typ==VeltaLia.typ_promenne.zakladni & vd.index_suroviny==i)
 						sw.Write(jedna);
-					if (vd.typ==VeltaLia.typ_promenne.promenna & vd.index_suroviny!=i)
+					if (vd.typ==VeltaLia.typ_promenne.zakladni & vd.index_suroviny!=i)
 						sw.Write(nula);
-					if (vd.typ==VeltaLia.typ_promenne.precislo)
+					if (vd.typ==VeltaLia.typ_promenne.vyrovnavaci)
 						sw.Write(nula);
 				}
 				Omezeni.Add(-1);
@@ -1684,22 +1684,22 @@ namespace PV2004
 				ZapisRadekOmezeniStredu(sw,VeltaLia.druh_porezu.prizma,1,0);
 				switch (Simplex.typsimplexu)
 				{
-					case VeltaLia.typ_simplexu.objemova:
+					case VeltaLia.typ_simplexu.minimalizacesuroviny:
 					{
 						UcelovaFunkce.Add(1000.0);
 						break;
 					}
-					case VeltaLia.typ_simplexu.vytezova:
+					case VeltaLia.typ_simplexu.maximalizacestredu:
 					{
 						UcelovaFunkce.Add(-1000.0);
 						break;
 					}
-					case VeltaLia.typ_simplexu.vytezova2:
+					case VeltaLia.typ_simplexu.maximalizacecelkem:
 					{
 						UcelovaFunkce.Add(-1000.0);
 						break;
 					}
-					case VeltaLia.typ_simplexu.cenova:
+					case VeltaLia.typ_simplexu.maximalizaceceny:
 					{
 						UcelovaFunkce.Add(-100000.0);
 						break;
@@ -1716,25 +1716,25 @@ namespace PV2004
 			}
 			if (Simplex.minimumostro>=0)
 			{
-				ZapisRadekOmezeniStredu(sw,VeltaLia.druh_porezu.ostro,0,1);
+				ZapisRadekOmezeniStredu(sw,VeltaLia.druh_porezu.na_ostro,0,1);
 				switch (Simplex.typsimplexu)
 				{
-					case VeltaLia.typ_simplexu.objemova:
+					case VeltaLia.typ_simplexu.minimalizacesuroviny:
 					{
 						UcelovaFunkce.Add(1000.0);
 						break;
 					}
-					case VeltaLia.typ_simplexu.vytezova:
+					case VeltaLia.typ_simplexu.maximalizacestredu:
 					{
 						UcelovaFunkce.Add(-1000.0);
 						break;
 					}
-					case VeltaLia.typ_simplexu.vytezova2:
+					case VeltaLia.typ_simplexu.maximalizacecelkem:
 					{
 						UcelovaFunkce.Add(-1000.0);
 						break;
 					}
-					case VeltaLia.typ_simplexu.cenova:
+					case VeltaLia.typ_simplexu.maximalizaceceny:
 					{
 						UcelovaFunkce.Add(-100000.0);
 						break;
@@ -1745,7 +1745,7 @@ namespace PV2004
 			}
 			if (Simplex.maximumostro>=0)
 			{
-				ZapisRadekOmezeniStredu(sw,VeltaLia.druh_porezu.ostro,0,0);
+				ZapisRadekOmezeniStredu(sw,VeltaLia.druh_porezu.na_ostro,0,0);
 				Omezeni.Add(-1);
 				PravaStrana.Add(Simplex.maximumostro);
 			}
@@ -1789,22 +1789,22 @@ namespace PV2004
 			ZapisUcelovouFunkci(sw,uc);
 			switch (Simplex.typsimplexu)
 			{
-				case VeltaLia.typ_simplexu.objemova:
+				case VeltaLia.typ_simplexu.minimalizacesuroviny:
 				{
 					max=-1;
 					break;
 				}
-				case VeltaLia.typ_simplexu.vytezova:
+				case VeltaLia.typ_simplexu.maximalizacestredu:
 				{
 					max=1;
 					break;
 				}
-				case VeltaLia.typ_simplexu.vytezova2:
+				case VeltaLia.typ_simplexu.maximalizacecelkem:
 				{
 					max=1;
 					break;
 				}
-				case VeltaLia.typ_simplexu.cenova:
+				case VeltaLia.typ_simplexu.maximalizaceceny:
 				{
 					max=1;
 					break;
@@ -2012,7 +2012,7 @@ namespace PV2004
 
 			if (vpriz.pocet_desek_stred <= 0) return 0;
 
-			if (druhvyteze==VeltaLia.druh_vyteze.strednivytez)
+			if (druhvyteze==VeltaLia.druh_vyteze.stred)
 			{
 				vytez=(double) vpriz.vytez_stred[0];
 				return pocetcepu * vpriz.celkem_vytez_stred;
@@ -2247,7 +2247,7 @@ namespace PV2004
 			Cursor.Current=Cursors.WaitCursor;
 			VeltaLia.Prizma2005 p;
 			VeltaLia.porezovavarianta var=VeltaLia.PVBasic.PrazdnaVarianta();
-			var.vyber_objemu=VeltaLia.vyber.objem;
+			var.vyber_objemu=VeltaLia.vyber.surovina;
 			var.objem=100;
 
 			p=new VeltaLia.Prizma2005(this.dataprojektu,var); 
@@ -2304,8 +2304,8 @@ namespace PV2004
 			VeltaLia.dynsort auxds, auxds1;
 			frmResultDynamoSort frd=new frmResultDynamoSort();
 			frd.MdiParent=this;
-			if (this.DynSortVytez==VeltaLia.druh_vyteze.strednivytez) frd.DruhOptimalizace=" - maximalizace řeziva střed"; 
-			if (this.DynSortVytez==VeltaLia.druh_vyteze.celkovyvytez) frd.DruhOptimalizace=" - maximalizace řeziva celkem"; 
+			if (this.DynSortVytez==VeltaLia.druh_vyteze.stred) frd.DruhOptimalizace=" - maximalizace řeziva střed"; 
+			if (this.DynSortVytez==VeltaLia.druh_vyteze.celkem) frd.DruhOptimalizace=" - maximalizace řeziva celkem"; 
 			frd.DynSort=new ArrayList();
 			for (int i=0;i<this.DynSort.Count;i++) 
 			{
@@ -3418,12 +3418,12 @@ namespace PV2004
 					this.PorezovaSchema_dvojita_prizma(ocenit);
 					break;
 				}
-				case VeltaLia.druh_porezu.ostro:
+				case VeltaLia.druh_porezu.na_ostro:
 				{
 					this.PorezovaSchema_ostro(ocenit);
 					break;
 				}
-				case VeltaLia.druh_porezu.omitana:
+				case VeltaLia.druh_porezu.ostro_s_omitanim:
 				{
 					this.PorezovaSchema_ostro_s_omitanim(ocenit);
 					break;

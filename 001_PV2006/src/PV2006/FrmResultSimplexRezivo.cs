@@ -338,7 +338,7 @@ namespace PV2004
 				lin = "";
 
 				detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-				if (detail.typ == VeltaLia.typ_promenne.vyrobek)
+				if (detail.typ == VeltaLia.typ_promenne.zakladni)
 				{
 					if (detail.index_reziva != index_reziva)
 					{
@@ -385,10 +385,10 @@ namespace PV2004
 							case VeltaLia.druh_porezu.prizma:
 								lin += " prizma  ";
 								break;
-							case VeltaLia.druh_porezu.ostro:
+							case VeltaLia.druh_porezu.na_ostro:
 								lin += " na ostro";
 								break;
-							case VeltaLia.druh_porezu.ostroomitane:
+							case VeltaLia.druh_porezu.ostro_s_omitanim:
 								lin += " ostro omítané";
 								break;
 						}
@@ -559,7 +559,7 @@ namespace PV2004
 			for(int i = 0; i < Simplex.rezivo.Count; i++)
 			{
 				detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-				if (detail.typ == VeltaLia.typ_promenne.nevyrobek
+				if (detail.typ == VeltaLia.typ_promenne.vyrovnavaci
 					&& detail.velikost_promenne > 0)
 				{
 					lin = "nevyrobené řezivo";
@@ -578,7 +578,7 @@ namespace PV2004
 				for(int i = 0; i < Simplex.rezivo.Count; i++)
 				{
 					detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-					if (detail.typ == VeltaLia.typ_promenne.vyrobek
+					if (detail.typ == VeltaLia.typ_promenne.zakladni
 						&& detail.porez == VeltaLia.druh_porezu.prizma)
 						sum += detail.velikost_promenne * detail.vytezstred;
 				}
@@ -596,9 +596,9 @@ namespace PV2004
 				for(int i = 0; i < Simplex.rezivo.Count; i++)
 				{
 					detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-					if (detail.typ == VeltaLia.typ_promenne.vyrobek
-						&& (detail.porez == VeltaLia.druh_porezu.ostro
-						|| detail.porez == VeltaLia.druh_porezu.ostroomitane))
+					if (detail.typ == VeltaLia.typ_promenne.zakladni
+						&& (detail.porez == VeltaLia.druh_porezu.na_ostro
+						|| detail.porez == VeltaLia.druh_porezu.ostro_s_omitanim))
 						sum += detail.velikost_promenne * detail.vytezstred;
 				}
 				if (sum < Simplex.minimumostro)
@@ -627,7 +627,7 @@ namespace PV2004
 				lin = "";
 
 				detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-				if (detail.typ == VeltaLia.typ_promenne.vyrobek)
+				if (detail.typ == VeltaLia.typ_promenne.zakladni)
 				{
 					if (detail.index_reziva != index_reziva)
 					{
@@ -670,10 +670,10 @@ namespace PV2004
 							case VeltaLia.druh_porezu.prizma:
 								lin += " prizma";
 								break;
-							case VeltaLia.druh_porezu.ostro:
+							case VeltaLia.druh_porezu.na_ostro:
 								lin += " na ostro";
 								break;
-							case VeltaLia.druh_porezu.ostroomitane:
+							case VeltaLia.druh_porezu.ostro_s_omitanim:
 								lin += " ostro omítané";
 								break;
 						}
@@ -800,7 +800,7 @@ namespace PV2004
 			for( int i = 0; i < Simplex.rezivo.Count; i++ )
 			{
 				detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-				if (detail.typ == VeltaLia.typ_promenne.nevyrobek  && detail.velikost_promenne > 0)
+				if (detail.typ == VeltaLia.typ_promenne.vyrovnavaci  && detail.velikost_promenne > 0)
 				{
 					nevyroben = true;
 				}
@@ -813,7 +813,7 @@ namespace PV2004
 				{
 					lin = "";
 					detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-					if (detail.typ == VeltaLia.typ_promenne.nevyrobek
+					if (detail.typ == VeltaLia.typ_promenne.vyrovnavaci
 						&& detail.velikost_promenne > 0)
 					{
 						switch(detail.porez)
@@ -821,10 +821,10 @@ namespace PV2004
 							case VeltaLia.druh_porezu.prizma:
 								lin += " prizma";
 								break;
-							case VeltaLia.druh_porezu.ostro:
+							case VeltaLia.druh_porezu.na_ostro:
 								lin += " na ostro";
 								break;
-							case VeltaLia.druh_porezu.ostroomitane:
+							case VeltaLia.druh_porezu.ostro_s_omitanim:
 								lin += " ostro omítané";
 								break;
 						}
@@ -844,7 +844,7 @@ namespace PV2004
 				for(int i = 0; i < Simplex.rezivo.Count; i++)
 				{
 					detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-					if (detail.typ == VeltaLia.typ_promenne.vyrobek
+					if (detail.typ == VeltaLia.typ_promenne.zakladni
 						&& detail.porez == VeltaLia.druh_porezu.prizma)
 						sum += detail.velikost_promenne * detail.vytezstred;
 				}
@@ -862,9 +862,9 @@ namespace PV2004
 				for(int i = 0; i < Simplex.rezivo.Count; i++)
 				{
 					detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-					if (detail.typ == VeltaLia.typ_promenne.vyrobek
-						&& (detail.porez == VeltaLia.druh_porezu.ostro
-						|| detail.porez == VeltaLia.druh_porezu.ostroomitane))
+					if (detail.typ == VeltaLia.typ_promenne.zakladni
+						&& (detail.porez == VeltaLia.druh_porezu.na_ostro
+						|| detail.porez == VeltaLia.druh_porezu.ostro_s_omitanim))
 						sum += detail.velikost_promenne * detail.vytezstred;
 				}
 				if (sum < Simplex.minimumostro)
@@ -892,7 +892,7 @@ namespace PV2004
 				lin = "";
 
 				detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-				if (detail.typ == VeltaLia.typ_promenne.vyrobek)
+				if (detail.typ == VeltaLia.typ_promenne.zakladni)
 				{
 					if (detail.index_reziva != index_reziva)
 					{
@@ -947,14 +947,14 @@ namespace PV2004
 							case VeltaLia.druh_porezu.prizma:
 								lin += " prizma";
 								break;
-							case VeltaLia.druh_porezu.ostro:
+							case VeltaLia.druh_porezu.na_ostro:
 								lin += " na ostro";
 								break;
-							case VeltaLia.druh_porezu.ostroomitane:
+							case VeltaLia.druh_porezu.ostro_s_omitanim:
 								lin += " ostro omítané";
 								break;
 						}
-						if ( detail.porez == VeltaLia.druh_porezu.ostroomitane )
+						if ( detail.porez == VeltaLia.druh_porezu.ostro_s_omitanim )
 							lin += "\t";
 						else
 							lin += "\t\t";
@@ -1122,7 +1122,7 @@ namespace PV2004
 			for( int i = 0; i < Simplex.rezivo.Count; i++ )
 			{
 				detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-				if (detail.typ == VeltaLia.typ_promenne.nevyrobek	&& detail.velikost_promenne > 0)
+				if (detail.typ == VeltaLia.typ_promenne.vyrovnavaci	&& detail.velikost_promenne > 0)
 				{
 					nevyroben = true;
 				}
@@ -1137,7 +1137,7 @@ namespace PV2004
 				{
 					lin = "";
 					detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-					if (detail.typ == VeltaLia.typ_promenne.nevyrobek
+					if (detail.typ == VeltaLia.typ_promenne.vyrovnavaci
 						&& detail.velikost_promenne > 0)
 					{
 						switch(detail.porez)
@@ -1145,14 +1145,14 @@ namespace PV2004
 							case VeltaLia.druh_porezu.prizma:
 								lin += " prizma";
 								break;
-							case VeltaLia.druh_porezu.ostro:
+							case VeltaLia.druh_porezu.na_ostro:
 								lin += " na ostro";
 								break;
-							case VeltaLia.druh_porezu.ostroomitane:
+							case VeltaLia.druh_porezu.ostro_s_omitanim:
 								lin += " ostro omítané";
 								break;
 						}
-						if ( detail.porez == VeltaLia.druh_porezu.ostroomitane )
+						if ( detail.porez == VeltaLia.druh_porezu.ostro_s_omitanim )
 							lin += "\t";
 						else
 							lin += "\t\t";
@@ -1173,7 +1173,7 @@ namespace PV2004
 				for(int i = 0; i < Simplex.rezivo.Count; i++)
 				{
 					detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-					if (detail.typ == VeltaLia.typ_promenne.vyrobek
+					if (detail.typ == VeltaLia.typ_promenne.zakladni
 						&& detail.porez == VeltaLia.druh_porezu.prizma)
 						sum += detail.velikost_promenne * detail.vytezstred;
 				}
@@ -1192,9 +1192,9 @@ namespace PV2004
 				for(int i = 0; i < Simplex.rezivo.Count; i++)
 				{
 					detail = (VeltaLia.vysledek_detail) simplex.rezivo[i];
-					if (detail.typ == VeltaLia.typ_promenne.vyrobek
-						&& (detail.porez == VeltaLia.druh_porezu.ostro
-						|| detail.porez == VeltaLia.druh_porezu.ostroomitane))
+					if (detail.typ == VeltaLia.typ_promenne.zakladni
+						&& (detail.porez == VeltaLia.druh_porezu.na_ostro
+						|| detail.porez == VeltaLia.druh_porezu.ostro_s_omitanim))
 						sum += detail.velikost_promenne * detail.vytezstred;
 				}
 				if (sum < Simplex.minimumostro)
@@ -1223,13 +1223,13 @@ namespace PV2004
 			lblNazevUlohy.Text = simplex.nazev;
 			switch(simplex.typsimplexu)
 			{
-				case VeltaLia.typ_simplexu.surovina:
+				case VeltaLia.typ_simplexu.minimalizacesuroviny:
 					this.Text += " - minimalizace spotřeby suroviny";
 					break;
-				case VeltaLia.typ_simplexu.strediva:
+				case VeltaLia.typ_simplexu.maximalizacestredu:
 					this.Text += " - maximalizace výroby středového řeziva";
 					break;
-				case VeltaLia.typ_simplexu.vsechnochrane:
+				case VeltaLia.typ_simplexu.maximalizacecelkem:
 					this.Text += " - maximalizace výroby řeziva celkem";
 					break;
 			}
@@ -1243,11 +1243,11 @@ namespace PV2004
 			if (simplex.ocenit)
 			{
 				VeltaLia.PVBasic.AgregaceCen(simplex.rezivo,
-					ref CVytezStred, ref CCelkemStred,
-					ref CVytezBok, ref CCelkemBok,
-					ref CVytezPiliny, ref CCelkemPiliny,
-					ref CVytezStepky, ref CCelkemStepky,
-					ref CMena);
+					out CVytezStred, out CCelkemStred,
+					out CVytezBok, out CCelkemBok,
+					out CVytezPiliny, out CCelkemPiliny,
+					out CVytezStepky, out CCelkemStepky,
+					out CMena);
 			}
 			ZobrazitVysledek();
 
@@ -1269,7 +1269,7 @@ namespace PV2004
 			VeltaLia.vysledek_detail det = (VeltaLia.vysledek_detail) Simplex.rezivo[index_reziva];
 			int index_suroviny = det.index_suroviny; 
 			
-			rezivo.vyber_objemu = VeltaLia.vyber.objem  ;
+			rezivo.vyber_objemu = VeltaLia.vyber.surovina  ;
 			rezivo.objem = det.velikost_promenne ;
 
 			switch (det.porez)
@@ -1292,7 +1292,7 @@ namespace PV2004
 					cutSchemaPrizma.MdiParent = MdiParent;
 					cutSchemaPrizma.Show();
 					break;
-				case VeltaLia.druh_porezu.ostro:
+				case VeltaLia.druh_porezu.na_ostro:
 					VeltaLia.Ostrota2005 ostro = new VeltaLia.Ostrota2005(projekt, rezivo);
 					ostro.Delka = Simplex.delka;
 					ostro.Tloustka = det.tloustka;
@@ -1311,7 +1311,7 @@ namespace PV2004
 					cutSchemaOstro.MdiParent = MdiParent;
 					cutSchemaOstro.Show();
 					break;
-				case VeltaLia.druh_porezu.ostroomitane:
+				case VeltaLia.druh_porezu.ostro_s_omitanim:
 					VeltaLia.OstrotaOmitana2005 ostroomitane = new VeltaLia.OstrotaOmitana2005(projekt, rezivo);
 					ostroomitane.Delka = Simplex.delka;
 					ostroomitane.Tloustka = det.tloustka;

@@ -1535,7 +1535,7 @@ namespace PV2004
 			VeltaLia.cenova_vytez LocalCenovaVytez;
 			LocalCenovaVytez=new cenova_vytez();
 
-			if (PVBasic.OcenitVariantu(MyfrmMain.dataprojektu.Cenik,VylatkoKOceneni,ref LocalCenovaVytez,ref chyba))
+			if (PVBasic.OcenitVariantu(MyfrmMain.dataprojektu.Cenik,VylatkoKOceneni,out LocalCenovaVytez,out chyba))
 			{
 				this.CenovaVytez=PVBasic.KopirujCenovouVytez(LocalCenovaVytez);
 				this.VariantaOcenena=true;

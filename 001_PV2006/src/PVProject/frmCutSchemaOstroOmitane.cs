@@ -1489,7 +1489,7 @@ namespace PV2004
 			string chyba = "";
 			cenova_vytez cv = default(cenova_vytez);
 
-			if (PVBasic.OcenitVariantu(f.dataprojektu.Cenik, vo, ref cv, ref chyba))
+			if (PVBasic.OcenitVariantu(f.dataprojektu.Cenik, vo, out cv, out chyba))
 			{
 				CenovaVytez = PVBasic.KopirujCenovouVytez(cv);
 				VariantaOcenena = true;

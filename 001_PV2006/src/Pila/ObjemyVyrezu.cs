@@ -168,7 +168,7 @@ namespace PV2004
 				return false;
 			}
 
-			objemVyrezu = PVBasic.ObjemVyrezu(cep, delka, zpusob_vypoctu.PlusMinus1cm);
+			objemVyrezu = PVBasic.ObjemVyrezu(cep, delka, zpusob_vypoctu.komoly_kuzel);
 			return true;
 		}
 

@@ -102,10 +102,10 @@
 
 				vybrana = PVBasic.PrazdnaVarianta();
 				if(rbPrizma.Checked) vybrana.porez = druh_porezu.prizma;
-				if(rbDvojitaPrizma.Checked) vybrana.porez = druh_porezu.dvojitaprizma;
-				if (rbHranolky.Checked) vybrana.porez = druh_porezu.latehranolky;
-				if(rbNaOstro.Checked) vybrana.porez = druh_porezu.naostro;
-				if(rbOstroOmitane.Checked) vybrana.porez = druh_porezu.ostroomitane;
+				if(rbDvojitaPrizma.Checked) vybrana.porez = druh_porezu.dvojita_prizma;
+				if (rbHranolky.Checked) vybrana.porez = druh_porezu.hranolky;
+				if(rbNaOstro.Checked) vybrana.porez = druh_porezu.na_ostro;
+				if(rbOstroOmitane.Checked) vybrana.porez = druh_porezu.ostro_s_omitanim;
 
 				radek = txtTloustka.Text;
 				radek = radek.Trim();
@@ -259,7 +259,7 @@
 				break;
 
 
-				case druh_porezu.dvojitaprizma:
+				case druh_porezu.dvojita_prizma:
 				//dvojita prizma
 
 				//tloustka stredu
@@ -340,7 +340,7 @@
 
 
 
-				case druh_porezu.naostro:
+				case druh_porezu.na_ostro:
 				//pořez na ostro
 
 				//tloustka stredu
@@ -412,7 +412,7 @@
 				break;
 
 
-				case druh_porezu.ostroomitane:
+				case druh_porezu.ostro_s_omitanim:
 				// pořez na ostro s omítáním
 				//tloustka stredu
 				radek = txtTloustka.Text.Trim();
@@ -493,7 +493,7 @@
 
 
 
-				case druh_porezu.latehranolky:
+				case druh_porezu.hranolky:
 				//latě a hranolky
 
 				//tloustka stredu
@@ -855,22 +855,22 @@
 				rbPrizma.Checked = true;
 				break;
 				}
-				case druh_porezu.dvojitaprizma:
+				case druh_porezu.dvojita_prizma:
 				{
 				rbDvojitaPrizma.Checked = true;
 				break;
 				}
-				case druh_porezu.latehranolky:
+				case druh_porezu.hranolky:
 				{
 				rbHranolky.Checked = true;
 				break;
 				}
-				case druh_porezu.naostro:
+				case druh_porezu.na_ostro:
 				{
 				rbNaOstro.Checked = true;
 				break;
 				}
-				case druh_porezu.ostroomitane:
+				case druh_porezu.ostro_s_omitanim:
 				{
 				rbOstroOmitane.Checked = true;
 				break;
@@ -1009,11 +1009,11 @@
 				// povoleni pro prizma - staci pouze sirka stredu
 				txtSirka.Enabled = true;
 				break;
-				case druh_porezu.dvojitaprizma:
+				case druh_porezu.dvojita_prizma:
 				txtSirka.Enabled = true;
 				txtSirka2.Enabled = true;
 				break;
-				case druh_porezu.latehranolky:
+				case druh_porezu.hranolky:
 				txtSirka.Enabled = true;
 				txtMinSirka.Enabled = true;
 				txtFragment.Enabled = true;
@@ -1021,12 +1021,12 @@
 				txtVyrezDren.Enabled = true;
 				grpBKvadrant.Enabled = true;
 				break;
-				case druh_porezu.naostro:
+				case druh_porezu.na_ostro:
 				txtMinSirka.Enabled = true;
 				txtFragment.Enabled = false;
 				grpBDren.Enabled = true;
 				break;
-				case druh_porezu.ostroomitane:
+				case druh_porezu.ostro_s_omitanim:
 				txtMinSirka.Enabled = true;
 				txtFragment.Enabled = true;
 				grpBDren.Enabled = true;
@@ -1625,7 +1625,7 @@
 				helpProvider1.SetHelpKeyword(this, @"html\schemata.htm");
 				helpProvider1.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.Topic);
 
-				this.Tag = VeltaLia.druh_porezu.zadny;
+				this.Tag = VeltaLia.druh_porezu.none;
 				VratDataVarianty();
 				}
 
@@ -1636,22 +1636,22 @@
 
 				private void rbDvojitaPrizma_Click(object sender, System.EventArgs e)
 				{
-				PravaPristupu(VeltaLia.druh_porezu.dvojitaprizma);
+				PravaPristupu(VeltaLia.druh_porezu.dvojita_prizma);
 				}
 
 				private void rbHranolky_Click(object sender, System.EventArgs e)
 				{
-				PravaPristupu(VeltaLia.druh_porezu.latehranolky);
+				PravaPristupu(VeltaLia.druh_porezu.hranolky);
 				}
 
 				private void rbNaOstro_Click(object sender, System.EventArgs e)
 				{
-				PravaPristupu(VeltaLia.druh_porezu.naostro);
+				PravaPristupu(VeltaLia.druh_porezu.na_ostro);
 				}
 
 				private void rbOstroOmitane_Click(object sender, System.EventArgs e)
 				{
-				PravaPristupu(VeltaLia.druh_porezu.ostroomitane);
+				PravaPristupu(VeltaLia.druh_porezu.ostro_s_omitanim);
 				}
 
 
@@ -1690,36 +1690,36 @@
 
 				if(rbDvojitaPrizma.Checked)
 				{
-				if (KontrolaUplnostiDat(VeltaLia.druh_porezu.dvojitaprizma)) 
+				if (KontrolaUplnostiDat(VeltaLia.druh_porezu.dvojita_prizma)) 
 				{
-				this.Tag = VeltaLia.druh_porezu.dvojitaprizma;
+				this.Tag = VeltaLia.druh_porezu.dvojita_prizma;
 				}		
 				else return;		
 				}
 
 				if(rbNaOstro.Checked)
 				{
-				if (KontrolaUplnostiDat(VeltaLia.druh_porezu.naostro)) 
+				if (KontrolaUplnostiDat(VeltaLia.druh_porezu.na_ostro)) 
 				{
-				this.Tag = VeltaLia.druh_porezu.naostro;
+				this.Tag = VeltaLia.druh_porezu.na_ostro;
 				}		
 				else return;		
 				}
 
 				if(rbOstroOmitane.Checked)
 				{
-				if (KontrolaUplnostiDat(VeltaLia.druh_porezu.ostroomitane)) 
+				if (KontrolaUplnostiDat(VeltaLia.druh_porezu.ostro_s_omitanim)) 
 				{
-				this.Tag = VeltaLia.druh_porezu.ostroomitane;
+				this.Tag = VeltaLia.druh_porezu.ostro_s_omitanim;
 				}		
 				else return;
 				}
 
 				if(rbHranolky.Checked)
 				{
-				if (KontrolaUplnostiDat(VeltaLia.druh_porezu.latehranolky)) 
+				if (KontrolaUplnostiDat(VeltaLia.druh_porezu.hranolky)) 
 				{
-				this.Tag = VeltaLia.druh_porezu.latehranolky;
+				this.Tag = VeltaLia.druh_porezu.hranolky;
 				}	
 				else return;
 				}

@@ -83,7 +83,7 @@ namespace PV2004
 				case VeltaLia.druh_reziva.stred:
 					s+="střed\t\t";
 					break;
-				case VeltaLia.druh_reziva.stred_bok:
+				case VeltaLia.druh_reziva.stredbok:
 					s+="střed i bok\t";
 					break;
 			}
@@ -266,7 +266,7 @@ namespace PV2004
 			if (radioBok.Checked)
 				druh=VeltaLia.druh_reziva.bok;
 			if (radioStredBok.Checked)
-				druh=VeltaLia.druh_reziva.stred_bok;
+				druh=VeltaLia.druh_reziva.stredbok;
 
 			if (radioOmitane.Checked)
 				zpracovani=VeltaLia.zpusob_zpracovani.omitane;
@@ -802,7 +802,7 @@ namespace PV2004
 				}
 				else
 				{
-					if (VeltaLia.PVBasic.CtiSouborCenikuOK(nazevsouboru,ref ceny,ref chyba))
+					if (VeltaLia.PVBasic.CtiSouborCenikuOK(nazevsouboru,out ceny,out chyba))
 					{
 						if (ceny.cena_pilin>=0) txtPiliny.Text=ceny.cena_pilin.ToString(); else  txtPiliny.Text="";
 						if (ceny.cena_stepek>=0) txtStepky.Text=ceny.cena_stepek.ToString(); else  txtStepky.Text="";
@@ -936,7 +936,7 @@ namespace PV2004
 					radioStred.Checked=true;
 				if (d.druh==VeltaLia.druh_reziva.bok)
 					radioBok.Checked=true;
-				if (d.druh==VeltaLia.druh_reziva.stred_bok)
+				if (d.druh==VeltaLia.druh_reziva.stredbok)
 					radioStredBok.Checked=true;
 
 				if (d.zpracovani==VeltaLia.zpusob_zpracovani.omitane)
@@ -991,7 +991,7 @@ namespace PV2004
 						string fname;
 						fname=saveFileDialog1.FileName;
 
-						if(!VeltaLia.PVBasic.ZapisSouborCenikuOK(fname,ceny,ref ch))
+						if(!VeltaLia.PVBasic.ZapisSouborCenikuOK(fname,ceny,out ch))
 						{
 							MessageBox.Show("Systém hlásí chybu při zápisu nového souboru s ceníkem řeziva:\n\n "+ch,
 								"Zápis ceníku řeziva",MessageBoxButtons.OK,MessageBoxIcon.Error);

@@ -440,7 +440,7 @@ namespace PV2004
                             DelkaVyrezu = d;
                             RozsahSkladky = celyrozsah;
                             PocetSkladek = celnnp;
-                            if (radioStred.Checked) DruhVyteze = druh_vyteze.vstredu;
+                            if (radioStred.Checked) DruhVyteze = druh_vyteze.stred;
                             if (radioCelkem.Checked) DruhVyteze = druh_vyteze.celkem;
                             return true;
                         }

@@ -1705,7 +1705,7 @@ namespace PV2004
 
             VeltaLia.cenova_vytez CV;
             CV = new VeltaLia.cenova_vytez();
-            if (VeltaLia.PVBasic.OcenitVariantu(aform.dataprojektu.Cenik, ref v, ref CV, ref serr))
+            if (VeltaLia.PVBasic.OcenitVariantu(aform.dataprojektu.Cenik, v, out CV, out serr))
             {
                 CenovaVytez = VeltaLia.PVBasic.KopirujCenovouVytez(CV);
                 variantaocenena = true;

@@ -270,10 +270,10 @@ namespace PV2004
 				}
 			}
 			ocenit = checkOcenit.Checked;
-			if(this.radioMinimalizaceSuroviny.Checked) typoptimalizace = typ_simplexu.minimalizace_suroviny;
-			if(this.radioMaximalizaceStredu.Checked) typoptimalizace = typ_simplexu.minimalizace_stredu;
-			if(this.radioMaximalizaceCelkem.Checked) typoptimalizace = typ_simplexu.maximalizace_celkem;
-			if(this.radioMaximalizaceCeny.Checked) typoptimalizace = typ_simplexu.maximalizace_ceny;
+			if(this.radioMinimalizaceSuroviny.Checked) typoptimalizace = typ_simplexu.minimalizacesuroviny;
+			if(this.radioMaximalizaceStredu.Checked) typoptimalizace = typ_simplexu.maximalizacestredu;
+			if(this.radioMaximalizaceCelkem.Checked) typoptimalizace = typ_simplexu.maximalizacecelkem;
+			if(this.radioMaximalizaceCeny.Checked) typoptimalizace = typ_simplexu.maximalizaceceny;
 			//test na predepsane miry stredoveho reziva - prizmovani
 			double celkemprizma = 0.0, maximumcelkemprizma = 0.0;
 			bool nenidefprizma = true;
@@ -282,7 +282,7 @@ namespace PV2004
 			for(int i=0; i<vlastnik.dataprojektu.Rezivo.rezivosimplex.Count; i++)
 			{
 				rezivosim = (rezivo_simplex) vlastnik.dataprojektu.Rezivo.rezivosimplex[i];
-				if(rezivosim.porez == druh_porezu.prizmovanim)
+				if(rezivosim.porez == druh_porezu.prizma)
 				{
 					if(rezivosim.minimum > 0.0) celkemprizma += rezivosim.minimum;
 					if(rezivosim.maximum > 0.0)
@@ -335,7 +335,7 @@ namespace PV2004
 			for(int i=0; i<vlastnik.dataprojektu.Rezivo.rezivosimplex.Count; i++)
 			{
 				rezivosim = (rezivo_simplex) vlastnik.dataprojektu.Rezivo.rezivosimplex[i];
-				if(rezivosim.porez == druh_porezu.ostre_XYA || rezivosim.porez == druh_porezu.ostre_XYZ)
+				if(rezivosim.porez == druh_porezu.na_ostro || rezivosim.porez == druh_porezu.ostro_s_omitanim)
 				{
 					if(rezivosim.minimum > 0.0) celkemizev += rezivosim.minimum;
 					if(rezivosim.maximum > 0.0)

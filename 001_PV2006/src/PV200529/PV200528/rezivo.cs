@@ -233,7 +233,7 @@ namespace PV2004
 			if (fragment > 0) s = s + fragment.ToString() + "\t";
 						 else s += "\t\t";
 
-			if ((porez == druh_porezu.Na_ostro)|(porez == druh_porezu.Ostro_omitane))
+			if ((porez == druh_porezu.na_ostro)|(porez == druh_porezu.ostro_s_omitanim))
 			{
 				if (dren) s += "ano";
 				if (!dren) s += "ne";
@@ -689,7 +689,7 @@ namespace PV2004
                 }
                 else if (nazevsouboru.IndexOf(".rez") > 0)
                 {
-                    if (PVBasic.CtiSouborRezivaOK(nazevsouboru, ref this.rez, ref stav))
+                    if (PVBasic.CtiSouborRezivaOK(nazevsouboru, out this.rez, out stav))
                     {
                         for (j = 0; j < rez.rezivosimplex.Count; j++)
                         {
@@ -711,7 +711,7 @@ namespace PV2004
                 }
                 else if (nazevsouboru.IndexOf(".xml") > 0)
                 {
-                    if (PVBasic.CtiXMLSouborRezivaOK(nazevsouboru, ref this.rez, ref stav))
+                    if (PVBasic.CtiXMLSouborRezivaOK(nazevsouboru, out this.rez, out stav))
                     {
                         for (j = 0; j < rez.rezivosimplex.Count; j++)
                         {
@@ -783,9 +783,9 @@ namespace PV2004
 				if (rez_pomoc.maximum >= 0) txtMaximum.Text = rez_pomoc.maximum.ToString();
 				else txtMaximum.Text = "";
 
-				if (rez_pomoc.porez == druh_porezu.Prizma) radioPrizma.Checked = true;
-				if (rez_pomoc.porez == druh_porezu.Na_ostro) radioOstro.Checked = true;
-				if (rez_pomoc.porez == druh_porezu.Ostro_omitane) radioOstroOmitane.Checked = true;
+				if (rez_pomoc.porez == druh_porezu.prizma) radioPrizma.Checked = true;
+				if (rez_pomoc.porez == druh_porezu.na_ostro) radioOstro.Checked = true;
+				if (rez_pomoc.porez == druh_porezu.ostro_s_omitanim) radioOstroOmitane.Checked = true;
 
 				if (rez_pomoc.rozriznutadren) radioDrenAno.Checked = true;
 				else radioDrenNe.Checked = true;
@@ -813,9 +813,9 @@ namespace PV2004
 					pom.fragmentsirky = c;
 					pom.minimum  = d;
 					pom.maximum  = h;
-					if (radioPrizma.Checked) pom.porez = druh_porezu.Prizma;
-					if (radioOstro.Checked)  pom.porez = druh_porezu.Na_ostro;
-					if (radioOstroOmitane.Checked)  pom.porez = druh_porezu.Ostro_omitane;
+					if (radioPrizma.Checked) pom.porez = druh_porezu.prizma;
+					if (radioOstro.Checked)  pom.porez = druh_porezu.na_ostro;
+					if (radioOstroOmitane.Checked)  pom.porez = druh_porezu.ostro_s_omitanim;
 
 					if (radioDrenAno.Checked) pom.rozriznutadren = true;
 					else pom.rozriznutadren = false;
@@ -844,9 +844,9 @@ namespace PV2004
 					pom.fragmentsirky = c;
 					pom.minimum  = d;
 					pom.maximum  = h;
-					if (radioPrizma.Checked) pom.porez = druh_porezu.Prizma;
-					if (radioOstro.Checked)  pom.porez = druh_porezu.Na_ostro;
-					if (radioOstroOmitane.Checked)  pom.porez = druh_porezu.Ostro_omitane;
+					if (radioPrizma.Checked) pom.porez = druh_porezu.prizma;
+					if (radioOstro.Checked)  pom.porez = druh_porezu.na_ostro;
+					if (radioOstroOmitane.Checked)  pom.porez = druh_porezu.ostro_s_omitanim;
 
 					if (radioDrenAno.Checked) pom.rozriznutadren = true;
 					else pom.rozriznutadren = false;
@@ -911,7 +911,7 @@ namespace PV2004
 					string jmeno;
 					jmeno = saveFileDialog1.FileName;
 
-                    if (!PVBasic.ZapisSouborRezivaOK(jmeno, rez, ref stav))
+                    if (!PVBasic.ZapisSouborRezivaOK(jmeno, rez, out stav))
                     {
                         MessageBox.Show("Systém hlásí chybu při zápisu nového souboru řeziva pro optimalizaci:\n\n " + stav,
                             "Zápis souboru řeziva optimalizace", MessageBoxButtons.OK, MessageBoxIcon.Stop);

@@ -367,7 +367,7 @@ namespace PV2004
 					//převzít data o surovině ze souboru
 					if (nazevsouboru.IndexOf(".srv")>0)
 					{
-						if (PVBasic.CtiSouborSurovinyOK(nazevsouboru,ref surov,ref s))
+						if (PVBasic.CtiSouborSurovinyOK(nazevsouboru,out surov,out s))
 						{
 							n=surov.surovinaorig.Count;
 							for (int p=0;p<n;p++)
@@ -391,7 +391,7 @@ namespace PV2004
 					{
 						if (nazevsouboru.IndexOf(".xml")>0)
 						{
-							if (PVBasic.CtiXMLSouborSurovinyOK(nazevsouboru,ref surov,ref s))
+							if (PVBasic.CtiXMLSouborSurovinyOK(nazevsouboru,out surov,out s))
 							{
 								n=surov.surovinaorig.Count;
 								for (int p=0;p<n;p++)
@@ -709,7 +709,7 @@ namespace PV2004
 				{
 					s="";
 					string nazsou=saveFileDialog1.FileName;
-					if (!PVBasic.ZapisSouborSurovinyOK(nazsou,surov,ref s))
+					if (!PVBasic.ZapisSouborSurovinyOK(nazsou,surov,out s))
 					{
 						MessageBox.Show("Systém hlásí chybu při zápisu nového souboru suroviny:\n\n "+s,
 							"Zápis souboru suroviny",

@@ -347,7 +347,7 @@ namespace PV2004
 						{
 								S = "";
 								y = (vysledek_detail)simplex.drevina[x];
-								if (y.typ == typ_promenne.drevina)
+								if (y.typ == typ_promenne.zakladni)
 								{
 										if (y.index_suroviny != index_suroviny)
 										{
@@ -395,10 +395,10 @@ namespace PV2004
 														case druh_porezu.prizma:
 																S += " prizma\t\t";
 																break;
-														case druh_porezu.ostro:
+														case druh_porezu.na_ostro:
 																S += " na ostro\t";
 																break;
-														case druh_porezu.ostroomitane:
+														case druh_porezu.ostro_s_omitanim:
 																S += " ostro omítané\t";
 																break;
 												}
@@ -413,10 +413,10 @@ namespace PV2004
 														case druh_porezu.prizma:
 																S += " prizma\t\t";
 																break;
-														case druh_porezu.ostro:
+														case druh_porezu.na_ostro:
 																S += " na ostro\t";
 																break;
-														case druh_porezu.ostroomitane:
+														case druh_porezu.ostro_s_omitanim:
 																S += " ostro omítané\t";
 																break;
 												}
@@ -582,7 +582,7 @@ namespace PV2004
 						for (int x = 0; x < Simplex.rezivo.Count; x++)
 						{
 								y = (vysledek_detail)simplex.rezivo[x];
-								if (y.typ == typ_promenne.rezivo && y.velikost_promenne > 0) bylo = true;
+								if (y.typ == typ_promenne.vyrovnavaci && y.velikost_promenne > 0) bylo = true;
 						}
 						if (bylo)
 						{
@@ -591,17 +591,17 @@ namespace PV2004
 								{
 										S = "";
 										y = (vysledek_detail)simplex.rezivo[x];
-										if (y.typ == typ_promenne.rezivo && y.velikost_promenne > 0)
+										if (y.typ == typ_promenne.vyrovnavaci && y.velikost_promenne > 0)
 										{
 												switch (y.porez)
 												{
 														case druh_porezu.prizma:
 																S += " prizma\t\t\t";
 																break;
-														case druh_porezu.ostro:
+														case druh_porezu.na_ostro:
 																S += " na ostro\t\t";
 																break;
-														case druh_porezu.ostroomitane:
+														case druh_porezu.ostro_s_omitanim:
 																S += " ostro omítané\t\t";
 																break;
 												}
@@ -620,7 +620,7 @@ namespace PV2004
 								for (int x = 0; x < Simplex.rezivo.Count; x++)
 								{
 										y = (vysledek_detail)simplex.rezivo[x];
-										if (y.typ == typ_promenne.drevina && y.porez == druh_porezu.prizma) vyrobeno += y.velikost_promenne * y.vytezstred;
+										if (y.typ == typ_promenne.zakladni && y.porez == druh_porezu.prizma) vyrobeno += y.velikost_promenne * y.vytezstred;
 								}
 								if (vyrobeno < Simplex.minimumprizma)
 								{
@@ -636,7 +636,7 @@ namespace PV2004
 								for (int x = 0; x < Simplex.rezivo.Count; x++)
 								{
 										y = (vysledek_detail)simplex.rezivo[x];
-										if (y.typ == typ_promenne.drevina && (y.porez == druh_porezu.ostro || y.porez == druh_porezu.ostroomitane)) vyrobeno += y.velikost_promenne * y.vytezstred;
+										if (y.typ == typ_promenne.zakladni && (y.porez == druh_porezu.na_ostro || y.porez == druh_porezu.ostro_s_omitanim)) vyrobeno += y.velikost_promenne * y.vytezstred;
 								}
 								if (vyrobeno < Simplex.minimumostro)
 								{
@@ -666,7 +666,7 @@ namespace PV2004
 						{
 								S = "";
 								y = (vysledek_detail)simplex.drevina[x];
-								if (y.typ == typ_promenne.drevina)
+								if (y.typ == typ_promenne.zakladni)
 								{
 										if (y.index_suroviny != index_suroviny)
 										{
@@ -706,10 +706,10 @@ namespace PV2004
 														case druh_porezu.prizma:
 																S += " prizma";
 																break;
-														case druh_porezu.ostro:
+														case druh_porezu.na_ostro:
 																S += " na ostro";
 																break;
-														case druh_porezu.ostroomitane:
+														case druh_porezu.ostro_s_omitanim:
 																S += " ostro omítané";
 																break;
 												}
@@ -725,10 +725,10 @@ namespace PV2004
 														case druh_porezu.prizma:
 																S += " prizma";
 																break;
-														case druh_porezu.ostro:
+														case druh_porezu.na_ostro:
 																S += " na ostro";
 																break;
-														case druh_porezu.ostroomitane:
+														case druh_porezu.ostro_s_omitanim:
 																S += " ostro omítané";
 																break;
 												}
@@ -833,7 +833,7 @@ namespace PV2004
 						for (int x = 0; x < Simplex.rezivo.Count; x++)
 						{
 								y = (vysledek_detail)simplex.rezivo[x];
-								if (y.typ == typ_promenne.rezivo && y.velikost_promenne > 0) bylo = true;
+								if (y.typ == typ_promenne.vyrovnavaci && y.velikost_promenne > 0) bylo = true;
 						}
 						if (bylo)
 						{
@@ -843,17 +843,17 @@ namespace PV2004
 								{
 										S = "";
 										y = (vysledek_detail)simplex.rezivo[x];
-										if (y.typ == typ_promenne.rezivo && y.velikost_promenne > 0)
+										if (y.typ == typ_promenne.vyrovnavaci && y.velikost_promenne > 0)
 										{
 												switch (y.porez)
 												{
 														case druh_porezu.prizma:
 																S += " prizma";
 																break;
-														case druh_porezu.ostro:
+														case druh_porezu.na_ostro:
 																S += " na ostro";
 																break;
-														case druh_porezu.ostroomitane:
+														case druh_porezu.ostro_s_omitanim:
 																S += " ostro omítané";
 																break;
 												}
@@ -873,7 +873,7 @@ namespace PV2004
 								for (int x = 0; x < Simplex.rezivo.Count; x++)
 								{
 										y = (vysledek_detail)simplex.rezivo[x];
-										if (y.typ == typ_promenne.drevina && y.porez == druh_porezu.prizma) vyrobeno += y.velikost_promenne * y.vytezstred;
+										if (y.typ == typ_promenne.zakladni && y.porez == druh_porezu.prizma) vyrobeno += y.velikost_promenne * y.vytezstred;
 								}
 								if (vyrobeno < Simplex.minimumprizma)
 								{
@@ -889,7 +889,7 @@ namespace PV2004
 								for (int x = 0; x < Simplex.rezivo.Count; x++)
 								{
 										y = (vysledek_detail)simplex.rezivo[x];
-										if (y.typ == typ_promenne.drevina && (y.porez == druh_porezu.ostro || y.porez == druh_porezu.ostroomitane)) vyrobeno += y.velikost_promenne * y.vytezstred;
+										if (y.typ == typ_promenne.zakladni && (y.porez == druh_porezu.na_ostro || y.porez == druh_porezu.ostro_s_omitanim)) vyrobeno += y.velikost_promenne * y.vytezstred;
 								}
 								if (vyrobeno < Simplex.minimumostro)
 								{
@@ -918,7 +918,7 @@ namespace PV2004
 						{
 								S = "";
 								y = (vysledek_detail)simplex.drevina[x];
-								if (y.typ == typ_promenne.drevina)
+								if (y.typ == typ_promenne.zakladni)
 								{
 										if (y.index_suroviny != index_suroviny)
 										{
@@ -970,14 +970,14 @@ namespace PV2004
 														case druh_porezu.prizma:
 																S += " prizma";
 																break;
-														case druh_porezu.ostro:
+														case druh_porezu.na_ostro:
 																S += " na ostro";
 																break;
-														case druh_porezu.ostroomitane:
+														case druh_porezu.ostro_s_omitanim:
 																S += " ostro omítané";
 																break;
 												}
-												if (y.porez != druh_porezu.ostroomitane)
+												if (y.porez != druh_porezu.ostro_s_omitanim)
 														S += "\t\t";
 												else
 														S += "\t";
@@ -992,14 +992,14 @@ namespace PV2004
 														case druh_porezu.prizma:
 																S += " prizma";
 																break;
-														case druh_porezu.ostro:
+														case druh_porezu.na_ostro:
 																S += " na ostro";
 																break;
-														case druh_porezu.ostroomitane:
+														case druh_porezu.ostro_s_omitanim:
 																S += " ostro omítané";
 																break;
 												}
-												if (y.porez != druh_porezu.ostroomitane)
+												if (y.porez != druh_porezu.ostro_s_omitanim)
 														S += "\t\t";
 												else
 														S += "\t";
@@ -1144,7 +1144,7 @@ namespace PV2004
 						for (int x = 0; x < Simplex.rezivo.Count; x++)
 						{
 								y = (vysledek_detail)simplex.rezivo[x];
-								if (y.typ == typ_promenne.rezivo && y.velikost_promenne > 0) bylo = true;
+								if (y.typ == typ_promenne.vyrovnavaci && y.velikost_promenne > 0) bylo = true;
 						}
 						if (bylo)
 						{
@@ -1156,21 +1156,21 @@ namespace PV2004
 								{
 										S = "";
 										y = (vysledek_detail)simplex.rezivo[x];
-										if (y.typ == typ_promenne.rezivo && y.velikost_promenne > 0)
+										if (y.typ == typ_promenne.vyrovnavaci && y.velikost_promenne > 0)
 										{
 												switch (y.porez)
 												{
 														case druh_porezu.prizma:
 																S += " prizma";
 																break;
-														case druh_porezu.ostro:
+														case druh_porezu.na_ostro:
 																S += " na ostro";
 																break;
-														case druh_porezu.ostroomitane:
+														case druh_porezu.ostro_s_omitanim:
 																S += " ostro omítané";
 																break;
 												}
-												if (y.porez != druh_porezu.ostroomitane)
+												if (y.porez != druh_porezu.ostro_s_omitanim)
 														S += "\t\t\t";
 												else
 														S += "\t\t";
@@ -1191,7 +1191,7 @@ namespace PV2004
 								for (int x = 0; x < Simplex.rezivo.Count; x++)
 								{
 										y = (vysledek_detail)simplex.rezivo[x];
-										if (y.typ == typ_promenne.drevina && y.porez == druh_porezu.prizma) vyrobeno += y.velikost_promenne * y.vytezstred;
+										if (y.typ == typ_promenne.zakladni && y.porez == druh_porezu.prizma) vyrobeno += y.velikost_promenne * y.vytezstred;
 								}
 								if (vyrobeno < Simplex.minimumprizma)
 								{
@@ -1208,7 +1208,7 @@ namespace PV2004
 								for (int x = 0; x < Simplex.rezivo.Count; x++)
 								{
 										y = (vysledek_detail)simplex.rezivo[x];
-										if (y.typ == typ_promenne.drevina && (y.porez == druh_porezu.ostro || y.porez == druh_porezu.ostroomitane)) vyrobeno += y.velikost_promenne * y.vytezstred;
+										if (y.typ == typ_promenne.zakladni && (y.porez == druh_porezu.na_ostro || y.porez == druh_porezu.ostro_s_omitanim)) vyrobeno += y.velikost_promenne * y.vytezstred;
 								}
 								if (vyrobeno < Simplex.minimumostro)
 								{
@@ -1234,13 +1234,13 @@ namespace PV2004
 						lblNazevUlohy.Text = simplex.nazev;
 						switch (simplex.typsimplexu)
 						{
-								case typ_simplexu.minimalizace_suroviny:
+								case typ_simplexu.minimalizacesuroviny:
 										this.Text += " - minimalizace spotřeby suroviny";
 										break;
-								case typ_simplexu.maximalizace_rezivastred:
+								case typ_simplexu.maximalizacestredu:
 										this.Text += " - maximalizace výroby středového řeziva";
 										break;
-								case typ_simplexu.maximalizace_rezivacelkem:
+								case typ_simplexu.maximalizacecelkem:
 										this.Text += " - maximalizace výroby řeziva celkem";
 										break;
 						}
@@ -1252,7 +1252,7 @@ namespace PV2004
 						listBoxNadpis.Items.Add(cap1);
 
 						if (simplex.ocenit)
-								PVBasic.AgregaceCen(simplex.drevina, ref CVytezStred, ref CCelkemStred, ref CVytezBok, ref CCelkemBok, ref CVytezPiliny, ref CCelkemPiliny, ref CVytezStepky, ref CCelkemStepky, ref CMena);
+								PVBasic.AgregaceCen(simplex.drevina, out CVytezStred, out CCelkemStred, out CVytezBok, out CCelkemBok, out CVytezPiliny, out CCelkemPiliny, out CVytezStepky, out CCelkemStepky, out CMena);
 
 						ZobrazitVysledek();
 				}
@@ -1275,7 +1275,7 @@ namespace PV2004
 						int index_suroviny = (int)IndexSuroviny[listBoxVysledek.SelectedIndex];
 						vysledek_detail y = (vysledek_detail)Simplex.drevina[index_suroviny];
 						int skupinatrideni = y.index_suroviny;
-						varianta.vyber_objemu = vyber.omezeny_objem;
+						varianta.vyber_objemu = vyber.surovina;
 						varianta.objem = y.velikost_promenne;
 						switch (y.porez)
 						{
@@ -1297,7 +1297,7 @@ namespace PV2004
 										frm_prizma.MdiParent = MdiParent;
 										frm_prizma.Show();
 										break;
-								case druh_porezu.ostro:
+								case druh_porezu.na_ostro:
 										Ostrota2005 ostro = new Ostrota2005(projekt, varianta);
 										ostro.Delka = Simplex.delka;
 										ostro.Tloustka = y.tloustka;
@@ -1316,7 +1316,7 @@ namespace PV2004
 										frm_ostro.MdiParent = MdiParent;
 										frm_ostro.Show();
 										break;
-								case druh_porezu.ostroomitane:
+								case druh_porezu.ostro_s_omitanim:
 										OstrotaOmitana2005 ostroomitana = new OstrotaOmitana2005(projekt, varianta);
 										ostroomitana.Delka = Simplex.delka;
 										ostroomitana.Tloustka = y.tloustka;

@@ -1472,7 +1472,7 @@ namespace PV2004
 				cenova_vytez tempcenovavytez = new cenova_vytez();
 				vystup_ostro currVvystup = this.vystupostro;
                 string strErr = "";
-				if (PVBasic.OcenitVariantu(MainForm.dataprojektu.Cenik, currVvystup, ref tempcenovavytez, ref strErr)) 
+				if (PVBasic.OcenitVariantu(MainForm.dataprojektu.Cenik, currVvystup, out tempcenovavytez, out strErr)) 
 				{
 					this.CenovaVytez = PVBasic.KopirujCenovouVytez(tempcenovavytez);
 					this.VariantaOcenena = true;

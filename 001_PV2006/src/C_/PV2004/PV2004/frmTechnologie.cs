@@ -2067,7 +2067,7 @@ namespace PV2004
 				}
 				else
 				{
-					if (VeltaLia.PVBasic.CtiSouborTechnologieOK(nazevsouboru, ref this.techno, ref chyba))
+					if (VeltaLia.PVBasic.CtiSouborTechnologieOK(nazevsouboru, out this.techno, out chyba))
 					{
 						VratDataTechnologie();
 					}
@@ -2800,7 +2800,7 @@ namespace PV2004
 					string chyba = "";
 					string soubor = saveFileDialog1.FileName;
 					//	zde uz mame vysledny cilovy soubor
-					if (false == VeltaLia.PVBasic.ZapisSouborTechnologieOK(soubor, techno, ref chyba))
+					if (false == VeltaLia.PVBasic.ZapisSouborTechnologieOK(soubor, techno, out chyba))
 					{
 						MessageBox.Show("Systém hlásí chybu při zápisu nového souboru s technologickými údaji:\n\n " + chyba,
 							"Zápis souboru technologie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
