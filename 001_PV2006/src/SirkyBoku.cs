@@ -297,7 +297,7 @@ namespace PV2004
 
 		private void SirkyBoku_Load(object sender, System.EventArgs e)
 		{
-			string ah=System.Windows.Forms.Application.ExecutablePath.Substring(0,System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+			string ah=System.Windows.Forms.Application.StartupPath + "\\";
 			ah+="Pila2006.chm";
 			helpProvider1.HelpNamespace=ah;
 			helpProvider1.SetHelpKeyword(this,"html\\sirkybok.htm");
@@ -489,7 +489,7 @@ namespace PV2004
 		{
 			saveFileDialog1.Filter="šířky boku|*.srb";
 			saveFileDialog1.AddExtension=true;
-			string dir=System.Windows.Forms.Application.ExecutablePath.Substring(0,System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\"))+"\\data\\";
+			string dir=System.Windows.Forms.Application.StartupPath+"\\data\\";
 			saveFileDialog1.InitialDirectory=dir+nazevsouboru;
 			saveFileDialog1.FileName=nazevsouboru.Substring(nazevsouboru.LastIndexOf("\\")+1).Replace("#","");
 			saveFileDialog1.Title="Soubor typu šířky boku";

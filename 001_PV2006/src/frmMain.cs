@@ -91,6 +91,23 @@ namespace PV2004
 		public bool DEMOVERZE {get {return this.Demo;} }
 
 		/// <summary>
+		/// definice aplikace pro vypocet vnejsiho licencniho klice
+		/// </summary>
+		public static ApplicationDefinition DefiniceAplikace()
+		{
+			ApplicationDefinition ad=new ApplicationDefinition();
+			ad.application=100;
+			ad.options=9;
+			ad.version=0;
+			ad.database=1;
+			ad.users=21;
+			ad.expire=65535;
+			ad.module=157;
+			ad.custom=0;
+			return ad;
+		}
+
+		/// <summary>
 		/// test licence pro produkt
 		/// </summary>
 		/// <returns></returns>
@@ -119,15 +136,7 @@ namespace PV2004
 				if (ApplicationKeyValue!=null)
 				{
 					// porovnani externiho klice s definici aplikace
-					ApplicationDefinition ad=new ApplicationDefinition();
-					ad.application=100;
-					ad.options=9;
-					ad.version=0;
-					ad.database=1;
-					ad.users=21;
-					ad.expire=65535;
-					ad.module=157;
-					ad.custom=0;
+					ApplicationDefinition ad=DefiniceAplikace();
 					ulong machineID=WApplication.GetID();
 					string ExternalKey=WApplication.GetExternalKey(machineID,ad);
 					if (string.Compare(ExternalKey,ApplicationKeyValue,false)==0) 
@@ -215,7 +224,7 @@ namespace PV2004
                 this.saveFileDialog1.FileName = this.dataprojektu.Nazev;
                 this.saveFileDialog1.Filter = "projekty(*.pro)|*.pro";
                 this.saveFileDialog1.AddExtension = true;
-				string path = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"))+"\\data" ;
+				string path = Application.StartupPath+"\\data" ;
 				this.saveFileDialog1.InitialDirectory = path;
 
                 if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
@@ -3071,7 +3080,7 @@ namespace PV2004
 				case "help":
 				{
 					// napoveda
-					helpfile=Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf(@"\")) + @"\";
+					helpfile=Application.StartupPath + @"\";
 					helpfile += "Pila2006.chm";
 
 					Help.ShowHelp(this,helpfile);

@@ -1212,7 +1212,7 @@ namespace PV2004
 		{
 			// Adding the help file name to the form at runtime
 			       
-			string strHelpFile = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(@"\"))+@"\";
+			string strHelpFile = Application.StartupPath+@"\";
        		strHelpFile += @"Pila2006.chm";
 			helpProvider1.HelpNamespace = strHelpFile;
 			helpProvider1.SetHelpKeyword(this,"html\\strategie.htm#vysledekvypoctu"); 
@@ -1395,7 +1395,7 @@ namespace PV2004
 			saveFileDialog1.FileName = "OptimalizaceRezivo.xml";
 			saveFileDialog1.Filter = "(*.xml)|*.xml";
 			saveFileDialog1.AddExtension = true;
-			string initialDirectory = System.Windows.Forms.Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+			string initialDirectory = System.Windows.Forms.Application.StartupPath + "\\";
 			saveFileDialog1.InitialDirectory = initialDirectory;
 			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
 			{

@@ -1327,8 +1327,7 @@ namespace PV2004
 		private void frmCutSchemaHranolky_Load(object sender, System.EventArgs e)
 		{
 			//naplni se umisteni napovedy pro tuhle formu
-			string NazevSouboruHelpProvider=System.Windows.Forms.Application.ExecutablePath.Substring(0,
-				System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\"))+"\\";
+			string NazevSouboruHelpProvider=System.Windows.Forms.Application.StartupPath+"\\";
 			NazevSouboruHelpProvider+="Pila2006.chm";
 			helpProvider1.HelpNamespace=NazevSouboruHelpProvider;
 			helpProvider1.SetHelpKeyword(this,"html\\schemata.htm#vysledek");
@@ -1486,8 +1485,7 @@ namespace PV2004
 			saveFileDialog1.FileName="PorezoveSchema.jpg";
 			saveFileDialog1.Filter="Pořezová schemata(*.jpg)|*.jpg";
 			saveFileDialog1.AddExtension=true;
-			string MyDirectory=System.Windows.Forms.Application.ExecutablePath.Substring(0,
-				System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\"))+"\\";
+			string MyDirectory=System.Windows.Forms.Application.StartupPath+"\\";
 			saveFileDialog1.InitialDirectory=MyDirectory;
 			
 			if(saveFileDialog1.ShowDialog()==DialogResult.OK)
@@ -1554,8 +1552,7 @@ namespace PV2004
 			saveFileDialog1.FileName="PorezoveSchemaLateHranolky.xml";
 			saveFileDialog1.Filter="Pořezová schemata(*.xml)|*.xml";
 			saveFileDialog1.AddExtension=true;
-			string MyDirectory=System.Windows.Forms.Application.ExecutablePath.Substring(0,
-				System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\"))+"\\";
+			string MyDirectory=System.Windows.Forms.Application.StartupPath+"\\";
 			saveFileDialog1.InitialDirectory=MyDirectory;
 
 			if(saveFileDialog1.ShowDialog()==DialogResult.OK)

@@ -1300,7 +1300,7 @@ namespace PV2004
 
 		private void frmCutSchemaOstroOmitane_Load(object sender, System.EventArgs e)
 		{
-			string pom = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+			string pom = Application.StartupPath + "\\";
 			pom += "Pila2006.chm";   
 			helpProvider1.HelpNamespace = pom;
 			helpProvider1.SetHelpKeyword(this, "html\\schemata.htm#vysledek");
@@ -1450,7 +1450,7 @@ namespace PV2004
 			saveFileDialog1.FileName = "PorezoveSchema.jpg";
 			saveFileDialog1.Filter = "Pořezová schemata(*.jpg)|*.jpg";
 			saveFileDialog1.AddExtension = true; 
-			string aplikace =Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\";
+			string aplikace =Application.StartupPath+"\\";
 			saveFileDialog1.InitialDirectory = aplikace;
 			if(saveFileDialog1.ShowDialog()==DialogResult.OK) 
 			{
@@ -1508,7 +1508,7 @@ namespace PV2004
 			saveFileDialog1.FileName = "PorezoveSchemaOstroOmitane.xml";
 			saveFileDialog1.Filter = "Pořezová schemata(*.xml)|*.xml";
 			saveFileDialog1.AddExtension = true;
-			string aplikace =Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\";
+			string aplikace =Application.StartupPath+"\\";
 			saveFileDialog1.InitialDirectory = aplikace;
 			if(saveFileDialog1.ShowDialog()==DialogResult.OK) 
 			{

@@ -382,7 +382,7 @@ namespace PV2004
 		#region Funkce kódu
 		private void ObjemyVyrezu_Load(object sender, System.EventArgs e)
 		{
-			string hlp = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(@"\")) + @"\";
+			string hlp = Application.StartupPath + @"\";
 			hlp += @"Pila2006.chm";
 			helpProvider1.HelpNamespace = hlp;
 			helpProvider1.SetHelpKeyword(this, @"html\objemvyrezu.htm");

@@ -1617,7 +1617,7 @@
 
 				private void frmVarianta_Load(object sender, System.EventArgs e)
 				{
-				string file = System.Windows.Forms.Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+				string file = System.Windows.Forms.Application.StartupPath + "\\";
 				file +=  @"Pila2006.chm";
 
 				helpProvider1.HelpNamespace = file;

@@ -764,7 +764,7 @@ namespace PV2004
 		private void frmCenik_Load(object sender, System.EventArgs e)
 		{
 			string h;
-			h=Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"));
+			h=Application.StartupPath;
 			h+="\\"+"Pila2006.chm";
 			helpProvider1.HelpNamespace=h;
 			helpProvider1.SetHelpKeyword(this,"html/cenik.htm");
@@ -962,7 +962,7 @@ namespace PV2004
 				saveFileDialog1.Filter="ceník řeziva (*.cen)|*.cen";
 				saveFileDialog1.AddExtension=true;
 				string s;
-				s=Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))
+				s=Application.StartupPath
 					+"\\data\\";
 				saveFileDialog1.InitialDirectory=s+nazevsouboru;
 				saveFileDialog1.FileName=nazevsouboru.Substring(nazevsouboru.LastIndexOf("\\")+1).Replace("#","");

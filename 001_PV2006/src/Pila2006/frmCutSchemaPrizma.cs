@@ -1317,7 +1317,7 @@ namespace PV2004
 
         private void frmCutSchema_Load(object sender, System.EventArgs e)
         {
-            string nazevProc = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(@"\")) + "\\";
+            string nazevProc = Application.StartupPath + "\\";
             string nazevSoubor = "Pila2006.chm";
             helpProvider1.HelpNamespace = nazevProc + nazevSoubor; 
             helpProvider1.SetHelpKeyword(this, @"html\schemata.htm#vysledek");
@@ -1463,7 +1463,7 @@ namespace PV2004
             saveFileDialog1.FileName = "PorezoveSchema.jpg";
             saveFileDialog1.Filter = "Pořezová schemata(*.jpg)|*.jpg";
             saveFileDialog1.AddExtension = true;
-            string vystup = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(@"\")) + "\\";
+            string vystup = Application.StartupPath + "\\";
             saveFileDialog1.InitialDirectory = vystup;
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
@@ -1519,7 +1519,7 @@ namespace PV2004
             saveFileDialog1.FileName = "PorezoveSchemaPrizma.xml";
             saveFileDialog1.Filter = "Pořezová schemata(*.xml)|*.xml";
             saveFileDialog1.AddExtension = true;
-            string vystup = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(@"\")) + "\\";
+            string vystup = Application.StartupPath + "\\";
             saveFileDialog1.InitialDirectory = vystup;
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {

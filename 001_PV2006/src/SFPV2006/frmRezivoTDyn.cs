@@ -455,7 +455,7 @@ namespace PV2004
 
         private void frmRezivoT_Load(object sender, System.EventArgs e)
         {
-            string cest = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+            string cest = Application.StartupPath + "\\";
             cest += "Pila2006.chm";
             helpProvider1.HelpNamespace = cest;
             helpProvider1.SetHelpKeyword(this, "html\\trideni.htm#start");

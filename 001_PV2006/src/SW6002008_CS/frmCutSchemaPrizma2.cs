@@ -1486,7 +1486,7 @@ namespace PV2004
 		#region frmCutSchemaPrizma2_Load
 		private void frmCutSchemaPrizma2_Load(object sender, System.EventArgs e)
 		{
-			string myhelp=System.Windows.Forms.Application.ExecutablePath.Substring(0,System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\"))+"\\";
+			string myhelp=System.Windows.Forms.Application.StartupPath+"\\";
 			myhelp+="Pila2006.chm";
 			helpProvider1.HelpNamespace=myhelp;
 			helpProvider1.SetHelpKeyword(this, "html\\schemata.htm#vysledek");
@@ -1657,7 +1657,7 @@ namespace PV2004
 			saveFileDialog1.FileName="PorezoveSchema.jpg";
 			saveFileDialog1.Filter="Pořezová schemata(*.jpg)|*.jpg";
 			saveFileDialog1.AddExtension=true;
-            string aktAdresar = System.Windows.Forms.Application.ExecutablePath.Substring(0, System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+            string aktAdresar = System.Windows.Forms.Application.StartupPath + "\\";
 			saveFileDialog1.InitialDirectory=aktAdresar;
 			if (saveFileDialog1.ShowDialog()==DialogResult.OK)
 			{
@@ -1725,7 +1725,7 @@ namespace PV2004
             saveFileDialog1.FileName = "PorezoveSchemaDvojitaPrizma.xml";
             saveFileDialog1.Filter = "Pořezová schemata(*.xml)|*.xml";
             saveFileDialog1.AddExtension = true;
-            string aktAdresar = System.Windows.Forms.Application.ExecutablePath.Substring(0, System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+            string aktAdresar = System.Windows.Forms.Application.StartupPath + "\\";
             saveFileDialog1.InitialDirectory = aktAdresar;
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {

@@ -719,7 +719,7 @@ namespace PV2004
 
 		private void frmOptimaSimplex_Load(object sender, System.EventArgs e)
 		{
-			string vsnt = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+			string vsnt = Application.StartupPath + "\\";
             vsnt += "Pila2006.chm";
             helpProvider1.HelpNamespace = vsnt;
             helpProvider1.SetHelpKeyword(this, "html\\strategie.htm");

@@ -725,7 +725,7 @@ namespace PV2004 {
 
 		private void frmResultSimplexBok_Load(object sender, System.EventArgs e)
 		{
-            string FilePath = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+            string FilePath = Application.StartupPath + "\\";
             FilePath = FilePath + "Pila2006.chm";
             helpProvider1.HelpNamespace = FilePath;
             helpProvider1.SetHelpKeyword(this, "html\\strategie.htm#vysledekbok");
@@ -801,7 +801,7 @@ namespace PV2004 {
             saveFileDialog1.FileName = "BokOptimalizace.xml";
             saveFileDialog1.Filter = "(*.xml)|*.xml";
             saveFileDialog1.AddExtension = true;
-            string FilePath = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+            string FilePath = Application.StartupPath + "\\";
             saveFileDialog1.InitialDirectory = FilePath;
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {

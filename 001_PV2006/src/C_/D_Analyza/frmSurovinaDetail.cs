@@ -371,7 +371,7 @@ namespace PV2004
 
 		private void frmSurovinaDetail_Load(object sender, System.EventArgs e)
 		{
-			string s = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\";
+			string s = Application.StartupPath+"\\";
 			s+="Pila2006.chm";
 			helpProvider1.HelpNamespace=s;
 			helpProvider1.SetHelpKeyword(this,"html\\surovina.htm#usersort");
@@ -503,7 +503,7 @@ namespace PV2004
 			// ulozim komponentu
 			this.saveFileDialog1.Filter="surovina (*.srv)|*.srv";
 			this.saveFileDialog1.AddExtension=true;
-			string s = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\data\\";
+			string s = Application.StartupPath+"\\data\\";
 			this.saveFileDialog1.InitialDirectory=s+this.nazevsouboru;
 			this.saveFileDialog1.FileName=this.nazevsouboru.Substring(this.nazevsouboru.LastIndexOf("\\")+1).Replace("#","");
 			this.saveFileDialog1.Title="Soubor typu surovina";

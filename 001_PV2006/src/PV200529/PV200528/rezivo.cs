@@ -653,7 +653,7 @@ namespace PV2004
 
 		private void frmRezivo_Load(object sender, System.EventArgs e)
 		{
-			string s = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+			string s = Application.StartupPath + "\\";
 			s+="Pila2006.chm";
 			helpProvider1.HelpNamespace = s;
 			helpProvider1.SetHelpKeyword(this, "html\\rezivo.htm");
@@ -884,7 +884,7 @@ namespace PV2004
 		{
 			saveFileDialog1.Filter = "řezivo optimalizace (*.rez)|*.rez";
 			saveFileDialog1.AddExtension = true;
-			string s = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\")) + "\\data\\";
+			string s = Application.StartupPath + "\\data\\";
 			saveFileDialog1.InitialDirectory = s + this.nazevsouboru;
 			saveFileDialog1.FileName = this.nazevsouboru.Substring(this.nazevsouboru.LastIndexOf("\\")+1).Replace("#", "");
 			saveFileDialog1.Title = "Soubor typu řezivo pro optimalizaci";

@@ -333,7 +333,7 @@ namespace PV2004
 
 			//lokace souboru s pomocí
 			string path;
-			path=Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\";
+			path=Application.StartupPath+"\\";
 			path+="Pila2006.chm";
 			helpProvider1.HelpNamespace =path;
 			helpProvider1.SetHelpKeyword(this, "html\\surovina.htm");
@@ -682,7 +682,7 @@ namespace PV2004
 			saveFileDialog1.Filter="surovina (*.srv)|*.srv";
 			saveFileDialog1.AddExtension=true;
 			string s,path;
-			path=Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"))+"\\";
+			path=Application.StartupPath+"\\";
 			path+="data\\";
 			saveFileDialog1.InitialDirectory=path+nazevsouboru;
 			saveFileDialog1.FileName=nazevsouboru.Substring(nazevsouboru.LastIndexOf("\\")+1).Replace("#","");

@@ -1223,7 +1223,7 @@ namespace PV2004
 
 				private void ResultSimplexDrevina_Load(object sender, System.EventArgs e)
 				{
-						string helpfile = System.Windows.Forms.Application.ExecutablePath.Substring(0, System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+						string helpfile = System.Windows.Forms.Application.StartupPath + "\\";
 						helpfile = helpfile + "Pila2006.chm";
 						helpProvider1.HelpNamespace = helpfile;
 						helpProvider1.SetHelpKeyword(this, "html\\strategie.htm#vysledekvypoctu");
@@ -1392,7 +1392,7 @@ namespace PV2004
 						saveFileDialog1.FileName = "OptimalizaceSurovina.xml";
 						saveFileDialog1.Filter = "(*.xml)|*.xml";
 						saveFileDialog1.AddExtension = true;
-						string directory = System.Windows.Forms.Application.ExecutablePath.Substring(0, System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+						string directory = System.Windows.Forms.Application.StartupPath + "\\";
 						saveFileDialog1.InitialDirectory = directory;
 						if (saveFileDialog1.ShowDialog() == DialogResult.OK)
 						{

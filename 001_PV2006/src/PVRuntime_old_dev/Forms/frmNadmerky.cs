@@ -267,7 +267,7 @@ namespace PV2004
 		private void frmNadmerky_Load(object sender, System.EventArgs e)
 		{
 			// Pripravi kontextovou napovedu
-			string s = System.Windows.Forms.Application.ExecutablePath.Substring(0, System.Windows.Forms.Application.ExecutablePath.LastIndexOf("\\")) + "\\";
+			string s = System.Windows.Forms.Application.StartupPath + "\\";
 			s += "Pila2006.chm";
 			helpProvider1.HelpNamespace = s;
 			helpProvider1.SetHelpKeyword(this, "html/nadmerky.htm");
@@ -492,7 +492,7 @@ namespace PV2004
 			saveFileDialog1.Filter = "nadměrky (*.ndm)|*.ndm";
 			saveFileDialog1.AddExtension = true;
 			
-			string help = System.Windows.Forms.Application.ExecutablePath.Substring(0, System.Windows.Forms.Application.ExecutablePath.LastIndexOf(@"\")) + @"\data\";
+			string help = System.Windows.Forms.Application.StartupPath + @"\data\";
 		
 			saveFileDialog1.InitialDirectory = help + nazevsouboru;
 			saveFileDialog1.FileName = nazevsouboru.Substring(nazevsouboru.LastIndexOf(@"\")+1).Replace("#","");

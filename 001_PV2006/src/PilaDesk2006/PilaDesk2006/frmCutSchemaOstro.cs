@@ -284,7 +284,7 @@ namespace PV2004
 		{
 			// help file
 			string helpFile;
-			helpFile = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\") )+ "\\";
+			helpFile = Application.StartupPath+ "\\";
 			helpFile += "Pila2006.chm";
 			helpProvider1.HelpNamespace = helpFile;
 			helpProvider1.SetHelpKeyword(this, "html\\schemata.htm#vysledek");
@@ -1429,7 +1429,7 @@ namespace PV2004
 			this.saveFileDialog1.Filter = "Pořezová schemata(*.jpg)|*.jpg";
 			this.saveFileDialog1.AddExtension = true;
 			string myFolder;
-			myFolder = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\") )+ "\\";
+			myFolder = Application.StartupPath+ "\\";
 			
 			saveFileDialog1.InitialDirectory = myFolder;
 			if(saveFileDialog1.ShowDialog()==DialogResult.OK)
@@ -1493,7 +1493,7 @@ namespace PV2004
 			saveFileDialog1.Filter = "Pořezová schemata(*.xml)|*.xml";
 			saveFileDialog1.AddExtension = true;
 			string myFolder;
-			myFolder = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\") )+ "\\";
+			myFolder = Application.StartupPath+ "\\";
 			
 			saveFileDialog1.InitialDirectory = myFolder;
 			if(saveFileDialog1.ShowDialog()==DialogResult.OK)

@@ -2038,7 +2038,7 @@ namespace PV2004
 		private void frmTechnologie_Load(object sender, System.EventArgs e)
 		{
 			string moje_cesta = System.Windows.Forms.Application.ExecutablePath;
-			string soubor = moje_cesta.Substring(0, moje_cesta.LastIndexOf("\\")) + "\\";
+			string soubor = System.IO.Path.GetDirectoryName(moje_cesta) + "\\";
 			soubor = soubor + "Pila2006.chm";
 			helpProvider1.HelpNamespace = soubor;
 			helpProvider1.SetHelpKeyword(this, "html\\technologie.htm");
@@ -2761,7 +2761,7 @@ namespace PV2004
 			saveFileDialog1.Filter = "technologie|*.tch";
 			saveFileDialog1.AddExtension = true;
 			string moje_cesta = System.Windows.Forms.Application.ExecutablePath;
-			string adresar = moje_cesta.Substring(0, moje_cesta.LastIndexOf("\\")) + "\\data\\";
+			string adresar = System.IO.Path.GetDirectoryName(moje_cesta) + "\\data\\";
 			saveFileDialog1.InitialDirectory = adresar + nazevsouboru;
 			saveFileDialog1.FileName = nazevsouboru.Substring(nazevsouboru.LastIndexOf(@"\")+1).Replace("#", "");
 			saveFileDialog1.Title = "Soubor typu technologie";
