@@ -3096,7 +3096,7 @@ namespace PV2004
 			this.toolBarMain.Buttons[5].Visible=false;
 			// kontrola licence produktu
 				if (!this.SecurityTest())
-					Application.Exit();
+					this.BeginInvoke(new MethodInvoker(Application.Exit)); // az po spusteni smycky zprav, behem Load by okno zaniklo pred zobrazenim
 
 			// inicializace vysledku simplexu
 			this.Simplex=new VeltaLia.vysledek_simplex();

@@ -75,17 +75,16 @@ namespace PV2004
 			// colKomponenta
 			// 
 			this.colKomponenta.Text = "komponenta projektu";
-			this.colKomponenta.Width = 240;
+			this.colKomponenta.Width = 300;
 			// 
 			// colStav
 			// 
 			this.colStav.Text = "v projektu";
-			this.colStav.Width = 70;
+			this.colStav.Width = 90;
 			// 
 			// frmProjekt
 			// 
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(320, 176);
+			this.ClientSize = new System.Drawing.Size(400, 200);
 			this.Controls.Add(this.listViewKomponenty);
 			this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.MaximizeBox = false;

@@ -17,7 +17,7 @@ namespace PV2006.Tests
 	{
 		/// <summary>texty zobrazených MessageBoxů</summary>
 		public readonly List<string> Zpravy = new List<string>();
-		/// <summary>odpovědi na otázky MessageBoxů (Yes, No ...); bez odpovědi se stiskne první tlačítko</summary>
+		/// <summary>odpovědi na otázky MessageBoxů (Yes, No ...; pod Mono tlačítka nenesou DialogResult, jen text); bez odpovědi se stiskne první tlačítko</summary>
 		public readonly Queue<DialogResult> Odpovedi = new Queue<DialogResult>();
 		/// <summary>názvy souborů pro souborové dialogy; bez názvu se dialog zruší</summary>
 		public readonly Queue<string> Soubory = new Queue<string>();
@@ -87,6 +87,7 @@ namespace PV2006.Tests
 		private void ObsluzOkna()
 		{
 			if (cekam) return;
+			obslouzena.RemoveWhere(delegate(Form okno) { return !okno.Visible; });
 			Form f = null;
 			foreach (Form okno in Application.OpenForms)
 				if (okno.Visible && okno.Modal) f = okno;
@@ -98,7 +99,7 @@ namespace PV2006.Tests
 				Zpravy.Add((string)Pole(f, "msgbox_text"));
 				DialogResult odpoved = Odpovedi.Count > 0 ? Odpovedi.Dequeue() : DialogResult.None;
 				foreach (Button b in (Button[])Pole(f, "buttons"))
-					if (b != null && (odpoved == DialogResult.None || b.DialogResult == odpoved))
+					if (b != null && (odpoved == DialogResult.None || b.DialogResult == odpoved || b.Text.Replace("&", "") == odpoved.ToString()))
 					{
 						KlikPotom(f, b);
 						return;

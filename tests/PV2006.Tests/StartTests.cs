@@ -1,3 +1,7 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using PV2004;
 using Xunit;
@@ -57,6 +61,67 @@ namespace PV2006.Tests
 				Assert.True(((MenuItem)Obsluha.Pole(m, "mnuVypocty")).Enabled);
 				m.Close();
 			}
+		}
+			/// <summary>program v samostatném vlákně (Application.Exit ukončí jen jeho smyčku zpráv)</summary>
+		private static void Program(Action<Obsluha, frmMain> prubeh)
+		{
+			Exception chyba = null;
+			Thread t = new Thread(delegate()
+			{
+				try
+				{
+					using (Obsluha o = new Obsluha())
+					{
+						frmMain m = new frmMain();
+						prubeh(o, m);
+						Application.Run(m);
+						Assert.True(m.IsDisposed);
+					}
+				}
+				catch (Exception e) { chyba = e; }
+			});
+			t.SetApartmentState(ApartmentState.STA);
+			t.Start();
+			Assert.True(t.Join(60000), "program neskončil");
+			if (chyba != null) throw new Exception(chyba.Message, chyba);
+		}
+
+		[Fact]
+		public void ZavreniLicencnihoDialoguUkonciProgram()
+		{
+			Program(delegate(Obsluha o, frmMain m) { o.Dialog = delegate(Form f) { f.Close(); }; });
+		}
+
+		[Fact]
+		public void NapovedaANasledneKonecZNastrojoveListy()
+		{
+			Program(delegate(Obsluha o, frmMain m)
+			{
+				o.Dialog = delegate(Form f) { Obsluha.Klik(f, "btnDemo"); };
+				m.Shown += delegate
+				{
+					ToolBar lista = (ToolBar)Obsluha.Pole(m, "toolBarMain");
+					foreach (string akce in new string[] { "help", "exit" })
+						foreach (ToolBarButton b in lista.Buttons)
+							if (b.Tag != null && b.Tag.ToString() == akce)
+								Obsluha.Volej(m, "toolBarMain_ButtonClick", lista, new ToolBarButtonClickEventArgs(b));
+				};
+			});
+		}
+
+		[Fact]
+		public void KonfiguraceProgramuSeCteJakoVSecurityTest()
+		{
+			XMLConfig.CreateConfigFile("", false);
+			XMLConfig.SetValueInConfig("", "ZkouskaKlic", "hodnota 1", true);
+			XMLConfig.SetValueInConfig("", "ZkouskaKlic", "hodnota 2", true);
+			string exe = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PV2006.exe");
+			if (!File.Exists(exe)) File.WriteAllText(exe, "Nemazat!!!");
+			Configuration c = ConfigurationManager.OpenExeConfiguration(exe);
+			Assert.Equal("hodnota 2", c.AppSettings.Settings["ZkouskaKlic"].Value);
+			XMLConfig.RemoveKeyFromConfig("", "ZkouskaKlic");
+			c = ConfigurationManager.OpenExeConfiguration(exe);
+			Assert.Null(c.AppSettings.Settings["ZkouskaKlic"]);
 		}
 	}
 }
