@@ -2073,7 +2073,7 @@ namespace PV2004
 
 			if (i==1)
 			{
-				a[i,j]=this.VratRezivoOptimalne(i-1,j-1,out indexreziva[i,j],prizma,druhvyteze);
+				a[i,j]=(j > h) ? -1 : this.VratRezivoOptimalne(i-1,j-1,out indexreziva[i,j],prizma,druhvyteze);
 				vi[i,j]=0;
 			}
 			else
@@ -2083,7 +2083,7 @@ namespace PV2004
 	
 				for (int r=i;r<=j;r++)
 				{
-					if ((j-r) < h)
+					if ((j-r) < h && a[i-1,r-1] >= 0)
 					{
 						test=this.VratRezivoOptimalne(r-1,j-1,out index,prizma,druhvyteze) + a[i-1,r-1];
 						if (test > maxlocal)
