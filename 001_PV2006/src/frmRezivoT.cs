@@ -24,6 +24,7 @@ namespace PV2004
 		private System.Windows.Forms.Button btnUlozit;
 		private System.Windows.Forms.Button btnStorno;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+		private System.Windows.Forms.HelpProvider helpProvider1;
 
 		private frmMain f;
 		private VeltaLia.rezivoT rezT;
@@ -69,6 +70,7 @@ namespace PV2004
 			this.btnUlozit = new System.Windows.Forms.Button();
 			this.btnStorno = new System.Windows.Forms.Button();
 			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+			this.helpProvider1 = new System.Windows.Forms.HelpProvider();
 			this.SuspendLayout();
 			// 
 			// lblRezivoT
@@ -169,6 +171,10 @@ namespace PV2004
 			this.btnStorno.TabIndex = 11;
 			this.btnStorno.Text = "Storno";
 			// 
+			// helpProvider1
+			// 
+			this.helpProvider1.HelpNamespace = "";
+			// 
 			// frmRezivoT
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
@@ -188,9 +194,12 @@ namespace PV2004
 			this.Controls.Add(this.lblRezivoT);
 			this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(238)));
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.HelpButton = true;
+			this.helpProvider1.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.Topic);
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "frmRezivoT";
+			this.helpProvider1.SetShowHelp(this, true);
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Řezivo pro optimalizaci třídění výřezů";
 			this.TopMost = true;
@@ -219,6 +228,11 @@ namespace PV2004
 
 		private void frmRezivoT_Load(object sender, System.EventArgs e)
 		{
+			// kontextova napoveda
+			helpProvider1.HelpNamespace = Application.StartupPath + "\\" + "Pila2006.chm";
+			helpProvider1.SetHelpKeyword(this, "html\\trideni.htm");
+			helpProvider1.SetHelpNavigator(this, HelpNavigator.Topic);
+
 			string chyba = "";
 			string help = nazevsouboru.Replace(@"\\", @"\");
 
@@ -268,7 +282,7 @@ namespace PV2004
 			double t, s;
 			try
 			{
-				t = double.Parse(txtTloustka.Text.Trim());
+				t = int.Parse(txtTloustka.Text.Trim());
 			}
 			catch
 			{
@@ -276,13 +290,13 @@ namespace PV2004
 			}
 			if (t <= 0)
 			{
-				MessageBox.Show("Chybný formát číselného údaje 'tloušťka'. Údaj musí být kladné číslo !", "Chybný rozměr", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				MessageBox.Show("Chybný formát číselného údaje 'tloušťka'. Údaj musí být kladné celé číslo !", "Chybný rozměr", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 				txtTloustka.Focus();
 				return;
 			}
 			try
 			{
-				s = double.Parse(txtSirka.Text.Trim());
+				s = int.Parse(txtSirka.Text.Trim());
 			}
 			catch
 			{
@@ -290,7 +304,7 @@ namespace PV2004
 			}
 			if (s <= 0)
 			{
-				MessageBox.Show("Chybný formát číselného údaje 'šířka'. Údaj musí být kladné číslo !", "Chybný rozměr", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				MessageBox.Show("Chybný formát číselného údaje 'šířka'. Údaj musí být kladné celé číslo !", "Chybný rozměr", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 				txtSirka.Focus();
 				return;
 			}
