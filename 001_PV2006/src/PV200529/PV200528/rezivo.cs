@@ -939,7 +939,7 @@ namespace PV2004
             LaserOut.TopMost = true;
             if (this.txtSirka.Text.Trim().Length > 0) LaserOut.ZapisSirku(this.txtSirka.Text.Trim());
             if (this.txtTloustka.Text.Trim().Length > 0) LaserOut.ZapisTloustku(this.txtTloustka.Text.Trim());
-            LaserOut.Show();
+            LaserOut.ShowDialog();
             this.AktivniTextBox.Focus();
         }
         private void txtTloustka_Enter(object sender, System.EventArgs e)

@@ -735,7 +735,7 @@ namespace PV2004
 			f.TopMost=true;
 			if (txtOdCepu.Text.Trim().Length>0)
 				f.ZapisCep(txtOdCepu.Text.Trim());
-			f.Show();
+			f.ShowDialog();
 		}
 
 		private void txtMnozstvi_Enter(object sender, System.EventArgs e)
