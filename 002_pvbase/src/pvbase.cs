@@ -3600,7 +3600,7 @@ namespace VeltaLia
 			{//(i-2) je vetsi nez index max prvku v A
 				so = (surovina_orig)A[A.Count - 1];
 				v1 = so.plm / ((so.maxcep - so.mincep + d) / d);
-				so = (surovina_orig)A[1];
+				so = (surovina_orig)A[A.Count - 2];
 				v2 = so.plm / ((so.maxcep - so.mincep + d) / d);
 				v = System.Math.Max(0.0, 2.0 * v1 - v2);				
 		 	}
