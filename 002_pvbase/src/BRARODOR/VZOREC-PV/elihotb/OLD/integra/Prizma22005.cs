@@ -510,14 +510,14 @@ namespace VeltaLia
              Cep = 10 * ((double)v.cep[index] + sbihavost * delka);
             // (cepy ve spirale jsou o kousek mensi nez v realite podle toho jak je vypocitan kuzik)
 
-            if (Cep <= distance + rezna_spara_tam) return 0; // =>|- nemelo by se nikdy stat
-            Sirka = Math.Sqrt(Cep * Cep - (distance + rezna_spara_tam) * (distance + rezna_spara_tam));
+            if (Cep <= distance + v.rezna_spara_tam) return 0; // =>|- nemelo by se nikdy stat
+            Sirka = Math.Sqrt(Cep * Cep - (distance + v.rezna_spara_tam) * (distance + v.rezna_spara_tam));
 
-            if (sbihavost > 0) Delkax = (Cep - (distance + rezna_spara_tam)) / (10 * sbihavost); else Delkax = 0;
-            if (distance + rezna_spara_tam >= 10.0 * (double)v.cep[index])//konkretni dotek s kuzikem
-                return (2.0 / 3.0) * Delkax * Sirka * rezna_spara_tam *(Math.Pow(10.0, -6.0));
-            double Distance2 = Math.Sqrt(100.0 * Math.Pow((double)v.cep[index], 2) - Math.Pow(distance + rezna_spara_tam, 2));
-            return (2.0 / 3.0) * rezna_spara_tam * (Delkax * Sirka - (Delkax - delka) * Distance2) *(Math.Pow(10.0, -6.0));
+            if (sbihavost > 0) Delkax = (Cep - (distance + v.rezna_spara_tam)) / (10 * sbihavost); else Delkax = 0;
+            if (distance + v.rezna_spara_tam >= 10.0 * (double)v.cep[index])//konkretni dotek s kuzikem
+                return (2.0 / 3.0) * Delkax * Sirka * v.rezna_spara_tam *(Math.Pow(10.0, -6.0));
+            double Distance2 = Math.Sqrt(100.0 * Math.Pow((double)v.cep[index], 2) - Math.Pow(distance + v.rezna_spara_tam, 2));
+            return (2.0 / 3.0) * v.rezna_spara_tam * (Delkax * Sirka - (Delkax - delka) * Distance2) *(Math.Pow(10.0, -6.0));
         }
         //_______________________________________________________________________________________________
         private double PilinyZpet(double distance, double vyska, vystup_prizma2 v, int index)
@@ -528,28 +528,28 @@ namespace VeltaLia
             Cep = 10 * ((double)v.cep[index] + sbihavost * delka);
             // (cepy ve spirale jsou o kousek mensi nez v realite podle toho jak je vypocitan kuzik)
 
-            if (Cep <= distance + rezna_spara_zpet) return 0;  // =>|- nemelo by se nikdy stat
-            if (Math.Sqrt(Math.Pow(vyska, 2) + Math.Pow(distance + rezna_spara_zpet, 2)) <= 10.0 * (double)v.cep[index]) return vyska * delka * rezna_spara_zpet *(Math.Pow(10.0, -6.0));
+            if (Cep <= distance + v.rezna_spara_zpet) return 0;  // =>|- nemelo by se nikdy stat
+            if (Math.Sqrt(Math.Pow(vyska, 2) + Math.Pow(distance + v.rezna_spara_zpet, 2)) <= 10.0 * (double)v.cep[index]) return vyska * delka * v.rezna_spara_zpet *(Math.Pow(10.0, -6.0));
             if (sbihavost > 0)
-                Sirka = (Math.Sqrt(Math.Pow(distance + rezna_spara_zpet, 2) + Math.Pow(vyska, 2)) - (distance + rezna_spara_zpet)) / (10 * sbihavost);
+                Sirka = (Math.Sqrt(Math.Pow(distance + v.rezna_spara_zpet, 2) + Math.Pow(vyska, 2)) - (distance + v.rezna_spara_zpet)) / (10 * sbihavost);
             else Sirka = 0;
-            if (distance + rezna_spara_zpet <= 10.0 * (double)v.cep[index])
+            if (distance + v.rezna_spara_zpet <= 10.0 * (double)v.cep[index])
             {
                 if (sbihavost > 0)  
-                    Delkax2 = (10 * (double)v.cep[index] - (distance + rezna_spara_zpet)) / 10 * sbihavost;
+                    Delkax2 = (10 * (double)v.cep[index] - (distance + v.rezna_spara_zpet)) / (10 * sbihavost);
                 else Delkax2 = 0;
-                return ((2.0 / 3.0) * rezna_spara_zpet * (Sirka * vyska - Delkax2 * Math.Sqrt(Math.Pow(10.0 * (double)v.cep[index], 2) - Math.Pow(distance+rezna_spara_zpet, 2))) + (delka - Sirka + Delkax2) * vyska * rezna_spara_zpet) * (Math.Pow(10.0, -6.0));
+                return ((2.0 / 3.0) * v.rezna_spara_zpet * (Sirka * vyska - Delkax2 * Math.Sqrt(Math.Pow(10.0 * (double)v.cep[index], 2) - Math.Pow(distance+v.rezna_spara_zpet, 2))) + (delka - Sirka + Delkax2) * vyska * v.rezna_spara_zpet) * (Math.Pow(10.0, -6.0));
             }
             if (sbihavost > 0)  
-                Delkax = (Math.Sqrt(Math.Pow(distance + rezna_spara_zpet, 2) + Math.Pow(vyska, 2)) - (10 * (double)v.cep[index])) / 10 * sbihavost;
+                Delkax = (Math.Sqrt(Math.Pow(distance + v.rezna_spara_zpet, 2) + Math.Pow(vyska, 2)) - (10 * (double)v.cep[index])) / (10 * sbihavost);
             else Delkax = 0;
-            return ((2.0 / 3.0) * Sirka * vyska * rezna_spara_zpet + rezna_spara_zpet * vyska * (delka - Delkax))*(Math.Pow(10.0, -6.0));
+            return ((2.0 / 3.0) * Sirka * vyska * v.rezna_spara_zpet + v.rezna_spara_zpet * vyska * (delka - Delkax))*(Math.Pow(10.0, -6.0));
             
         }
         //_______________________________________________________________________________________________
         private double Piliny(int pocet_desek_stred, vystup_prizma2 v, int index)
         {
-            double distance = SNadmirou(sirka_stred) + SNadmirou(sirka_stred2) + rezna_spara_tam;
+            double distance = SNadmirou(sirka_stred) + SNadmirou(sirka_stred2) + v.rezna_spara_tam;
             double x = 0;
 
             double[] delka_bok_tam = new double[4];
@@ -569,19 +569,19 @@ namespace VeltaLia
             double vzdalenost = distance;
             for (int i = 0; i < max_pocet_bok_tam; i++)
             {
-                vzdalenost = vzdalenost + 2 * (SNadmirou(tloustka_bok_tam[i]) + rezna_spara_tam);
+                vzdalenost = vzdalenost + 2 * (SNadmirou(tloustka_bok_tam[i]) + v.rezna_spara_tam);
                 x += 2 * PilinyTam(vzdalenost, v, index);
                 x += 4 * SNadmirou(tloustka_bok_tam[i]) * delka_bok_tam[i] * rezna_spara_omitani * (Math.Pow(10.0, -6.0));
             }
 
             // piliny z omitani hornich boku z prizmy tam
-            x += (pocet_desek_stred + 1) * rezna_spara_zpet * delka * (distance) * (Math.Pow(10.0, -6.0));
+            x += (pocet_desek_stred + 1) * v.rezna_spara_zpet * delka * (distance) * (Math.Pow(10.0, -6.0));
 
             // piliny z prizmy zpet
-            vzdalenost = pocet_desek_stred * SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * rezna_spara_zpet;
+            vzdalenost = pocet_desek_stred * SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * v.rezna_spara_zpet;
             for (int i = 0; i < max_pocet_bok_zpet; i++)
             {
-                vzdalenost = vzdalenost + 2 * (SNadmirou(tloustka_bok_zpet[i]) + rezna_spara_zpet);
+                vzdalenost = vzdalenost + 2 * (SNadmirou(tloustka_bok_zpet[i]) + v.rezna_spara_zpet);
                 x += 2 * PilinyZpet(vzdalenost, (distance), v, index);
                 if (sirka_bok_zpet[i] < (distance))
                     x += 4 * SNadmirou(tloustka_bok_zpet[i]) * delka_bok_zpet[i] * rezna_spara_omitani * (Math.Pow(10.0, -6.0));
