@@ -1616,6 +1616,7 @@ namespace PV2004
                 printDocument1.DefaultPageSettings.Landscape=true;
             }
             printPreviewDialog1.Document=printDocument1;
+            if (Type.GetType("Mono.Runtime") != null) printDocument1.Print();	// pod Mono tlačítko tisku v náhledu netiskne
             printPreviewDialog1.ShowDialog();
             printPreviewDialog1.Close();
         }
