@@ -136,7 +136,7 @@ namespace PV2006.Tests
 			xml.LoadXml(sw.ToString());
 			Assert.Equal(nazev, xml.DocumentElement.GetAttribute("druh_porezu"));
 		}
-			/// <summary>Výpočty > Pořezová schemata: demo meze čepu, výpočet prizmy, okno schematu (cena bez ceníku, obrázek, XML), varianta zůstane v projektu</summary>
+			/// <summary>Výpočty > Pořezová schemata: chybějící údaj, demo meze čepu, výpočet prizmy, okno schematu (cena bez ceníku, obrázek, XML), varianta zůstane v projektu</summary>
 		[Fact]
 		public void PorezovaSchemataZMenuOtevrouOknoPrizmy()
 		{
@@ -153,6 +153,8 @@ namespace PV2006.Tests
 				o.Dialog = delegate(Form f)
 				{
 					if (krok == 0)
+						o.KlikPotom(f, "btnVypocet");
+					else if (krok == 1)
 					{
 						Obsluha.Text(f, "txtTloustka", "50");
 						Obsluha.Text(f, "txtDelka", "4");
@@ -161,7 +163,7 @@ namespace PV2006.Tests
 						Obsluha.Text(f, "txtCep", "40");
 						o.KlikPotom(f, "btnVypocet");
 					}
-					else if (krok == 1)
+					else if (krok == 2)
 					{
 						Obsluha.Text(f, "txtCep", "30");
 						o.KlikPotom(f, "btnVypocet");
@@ -177,7 +179,7 @@ namespace PV2006.Tests
 				o.Soubory.Enqueue(Path.Combine(adresar, "pila.pro"));
 				Obsluha.Klik(m, "mnuOtevritProjekt");
 				Obsluha.Klik(m, "mnuPorezoveVarianty");
-				Assert.Equal(new[] { "Čepový průměr výřezu musí být kladný reálný údaj v intervalu 28 cm až 32 cm !" }, o.Zpravy);
+				Assert.Equal(new[] { "Chybí údaj o tloušťce středového řeziva!", "Čepový průměr výřezu musí být kladný reálný údaj v intervalu 28 cm až 32 cm !" }, o.Zpravy);
 				frmCutSchemaPrizma okno = null;
 				foreach (Form f in m.MdiChildren) if (f is frmCutSchemaPrizma) okno = (frmCutSchemaPrizma)f;
 				Assert.NotNull(okno);
