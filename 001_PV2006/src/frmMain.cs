@@ -3028,7 +3028,7 @@ namespace PV2004
 
 		private void mnuZavrit_Click(object sender, System.EventArgs e)
 		{
-			Application.Exit();		
+			this.Close(); // ukonceni aplikace zavrenim hlavniho okna (pod Mono Application.Exit nedobehne po dotazu v Dispose)
 		}
 
 		private void toolBarMain_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
@@ -3042,7 +3042,7 @@ namespace PV2004
 				case "exit":
 				{
 					// ukonceni aplikace
-					Application.Exit();
+					this.Close();
 					break;
 				}
 				case "projekt":

@@ -93,13 +93,15 @@ namespace PV2006.Tests
 		}
 
 		[Fact]
-		public void NapovedaANasledneKonecZNastrojoveListy()
+		public void NapovedaANasledneKonecSeZmenenymProjektemZNastrojoveListy()
 		{
 			Program(delegate(Obsluha o, frmMain m)
 			{
 				o.Dialog = delegate(Form f) { Obsluha.Klik(f, "btnDemo"); };
 				m.Shown += delegate
 				{
+					m.dataprojektu.Nazev = "Pila";
+					m.ProjectChanged = true;
 					ToolBar lista = (ToolBar)Obsluha.Pole(m, "toolBarMain");
 					foreach (string akce in new string[] { "help", "exit" })
 						foreach (ToolBarButton b in lista.Buttons)
