@@ -1945,7 +1945,7 @@ namespace PV2004
 
 			// moje aplikace pouziva matici transponovanou Fortranu
 			System.Guid g=System.Guid.NewGuid();
-			string guidnazev=g.ToString();
+			string guidnazev=System.IO.Path.Combine(System.IO.Path.GetTempPath(),g.ToString());
 			this.VytvoritVstupniSouborUlohy(guidnazev+".inp",Surovina);
 
 			this.OptimalizacniVypocet(guidnazev+".inp",guidnazev+".out");
