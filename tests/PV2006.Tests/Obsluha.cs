@@ -98,7 +98,7 @@ namespace PV2006.Tests
 				Zpravy.Add((string)Pole(f, "msgbox_text"));
 				DialogResult odpoved = Odpovedi.Count > 0 ? Odpovedi.Dequeue() : DialogResult.None;
 				foreach (Button b in (Button[])Pole(f, "buttons"))
-					if (b != null && (odpoved == DialogResult.None || b.DialogResult == odpoved || b.Text == odpoved.ToString()))
+					if (b != null && (odpoved == DialogResult.None || b.DialogResult == odpoved))
 					{
 						KlikPotom(f, b);
 						return;
