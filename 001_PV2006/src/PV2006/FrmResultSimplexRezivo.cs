@@ -1350,10 +1350,10 @@ namespace PV2004
 
 		private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
-			if (TextImage != null)
-				TextImage.Dispose();
 			if (dc != null)
 				dc.Dispose();
+			if (TextImage != null)
+				TextImage.Dispose();
 
 			TextImage = new Bitmap(1000, 750);
 			dc = Graphics.FromImage(TextImage);
@@ -1380,12 +1380,13 @@ namespace PV2004
 			CurrentLine = 0;
 			PageNumer = 1;
 			printPreviewDialog1.Document = printDocument1;
+			if (Type.GetType("Mono.Runtime") != null) printDocument1.Print();	// pod Mono tlačítko tisku v náhledu netiskne
 			printPreviewDialog1.ShowDialog();
 			printPreviewDialog1.Close();
 
+			dc.Dispose();
 			if (TextImage != null)
 				TextImage.Dispose();
-			dc.Dispose();
 			BlackBrush.Dispose();
 		}
 

@@ -766,18 +766,19 @@ namespace PV2004 {
                 CurrentLine = 0;
                 PageNumer = 1;
                 printPreviewDialog1.Document = printDocument1;
+                if (Type.GetType("Mono.Runtime") != null) { printDocument1.Print(); CurrentLine = 0; PageNumer = 1; }	// pod Mono tlačítko tisku v náhledu netiskne
                 printPreviewDialog1.ShowDialog();
                 printPreviewDialog1.Close();
-            if (TextImage != null) TextImage.Dispose();
             dc.Dispose();
+            if (TextImage != null) TextImage.Dispose();
             BlackBrush.Dispose();
 		}
 
         private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
 
-            if (TextImage != null) TextImage.Dispose();
             if (dc != null) dc.Dispose();
+            if (TextImage != null) TextImage.Dispose();
 
             TextImage = new Bitmap(1000, 1500);
             dc = Graphics.FromImage(TextImage);

@@ -1341,10 +1341,10 @@ namespace PV2004
 
 				private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 				{
-						if(TextImage != null)
-								TextImage.Dispose();
 						if(dc != null)
 								dc.Dispose();
+						if(TextImage != null)
+								TextImage.Dispose();
 
 						TextImage = new Bitmap(1000, 750);
 						dc = Graphics.FromImage(TextImage);
@@ -1378,12 +1378,13 @@ namespace PV2004
 						PageNumer = 1;
 
 						printPreviewDialog1.Document = printDocument1;
+						if (Type.GetType("Mono.Runtime") != null) { printDocument1.Print(); CurrentLine = 0; PageNumer = 1; }	// pod Mono tlačítko tisku v náhledu netiskne
 						printPreviewDialog1.ShowDialog();
 						printPreviewDialog1.Close();
 
+						dc.Dispose();
 						if(TextImage != null)
 								TextImage.Dispose();
-						dc.Dispose();
 						BlackBrush.Dispose();
 				}
 				private void mnuXMLOptimaSave_Click(object sender, System.EventArgs e)
