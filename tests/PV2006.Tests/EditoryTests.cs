@@ -346,6 +346,9 @@ namespace PV2006.Tests
 				Obsluha.Text(v, "txtPocet", "3");
 				Obsluha.Text(v, "txtDelka", "5");
 				Obsluha.Klik(v, "btnPridat");
+				Obsluha.Text(v, "txtPocet", "1");
+				Obsluha.Text(v, "txtCep", "");
+				Obsluha.Klik(v, "btnPridat");
 				Assert.Equal(5 * PVBasic.ObjemVyrezu(30, 5, zpusob_vypoctu.komoly_kuzel), ((ObjemyVyrezu)v).Objem, 9);
 				Obsluha.Klik(v, "btnKopie");
 				Obsluha.Klik(m, "mnuObjemReziva");
@@ -360,8 +363,12 @@ namespace PV2006.Tests
 				Obsluha.Text(d, "txtPocet", "4");
 				Obsluha.Text(d, "txtDelka", "2,5");
 				Obsluha.Klik(d, "btnPridat");
+				Obsluha.Text(d, "txtPocet", "1");
+				Obsluha.Text(d, "txtTloustka", "");
+				Obsluha.Klik(d, "btnPridat");
 				Assert.Equal(" 0,6000", Text(d, "txtObjemCelkem"));
-				Assert.Equal(new[] { "Počet výřezů musí být celé kladné číslo!", "Počet desek musí být celé kladné číslo!" }, o.Zpravy);
+				Assert.Equal(new[] { "Počet výřezů musí být celé kladné číslo!", "Čepový průměr musí být reálné kladné číslo!",
+					"Počet desek musí být celé kladné číslo!", "Tloušťka desky musí být reálné kladné číslo!" }, o.Zpravy);
 				Obsluha.Klik(d, "btnKopie");
 				m.Close();
 			}

@@ -63,6 +63,12 @@ namespace PV2006.Tests
 			Assert.True(q.CtiSouborProjektOK(soubor, out chyba), chyba);
 			Assert.Equal("Zkouška", q.Nazev);
 			Assert.True(q.booSirkyB);
+
+			// projekt bez ceníku nenechá ceník projektu načteného dříve
+			q.Cenik.ceny.Add(new cena_desky());
+			Assert.True(q.CtiSouborProjektOK(soubor, out chyba), chyba);
+			Assert.False(q.booCenik);
+			Assert.Empty(q.Cenik.ceny);
 		}
 
 		[Fact]

@@ -86,7 +86,7 @@ namespace PV2004
 			{
 				cislo = -1;
 			}
-			if (cislo <= 0)
+			if (!(cislo > 0))
 			{
 				MessageBox.Show(this, zprava, "Kontrola vstupních dat", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				txt.Focus();

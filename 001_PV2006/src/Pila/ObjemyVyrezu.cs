@@ -139,7 +139,7 @@ namespace PV2004
 				return false;
 			}
 
-			if(cep <= 0)
+			if(!(cep > 0))
 			{
 				MessageBox.Show(this, "Čepový průměr musí být reálné kladné číslo!", "Kontrola vstupních dat",
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -160,7 +160,7 @@ namespace PV2004
 				return false;
 			}
 
-			if(delka <= 0)
+			if(!(delka > 0))
 			{
 				MessageBox.Show(this, "Délka výřezu musí být reálné kladné číslo!", "Kontrola vstupních dat",
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);

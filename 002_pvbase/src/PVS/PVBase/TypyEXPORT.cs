@@ -160,6 +160,8 @@ namespace VeltaLia {
 				rezivoTprojektu = PVBasic.PrazdneRezivoT();
 			if((booCenik = r.ReadBoolean()) == true)
 				PVBasic.PrectiCenik(out cenikprojektu, r);
+			else
+				cenikprojektu = PVBasic.PrazdnyCenik();
 			if ((booSirkyB = r.ReadBoolean()) == true)
 				PVBasic.PrectiSirkyBok(out sirkyBprojektu, r);
 			else {
