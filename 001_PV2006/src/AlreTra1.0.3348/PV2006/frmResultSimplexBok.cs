@@ -668,6 +668,7 @@ namespace PV2004 {
             // printDocument1
             // 
             this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
+            this.printDocument1.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument1_BeginPrint);
             // 
             // helpProvider1
             // 
@@ -769,10 +770,17 @@ namespace PV2004 {
                 if (Type.GetType("Mono.Runtime") != null) { printDocument1.Print(); CurrentLine = 0; PageNumer = 1; }	// pod Mono tlačítko tisku v náhledu netiskne
                 printPreviewDialog1.ShowDialog();
                 printPreviewDialog1.Close();
-            dc.Dispose();
+            if (dc != null) dc.Dispose();
             if (TextImage != null) TextImage.Dispose();
             BlackBrush.Dispose();
 		}
+
+        private void printDocument1_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
+        {
+            CurrentLine = 0;
+            PageNumer = 1;
+            SY = 0;
+        }
 
         private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
