@@ -168,10 +168,10 @@ namespace PV2004
 		{
 			// text do tabulky (listBox) s rozlisnymi spárami TAM a ZPET
 			string stra = a.ToString();
-			for (int i = 1; i < (20 - stra.Length); i++)
+			for (int i = 1, n = 20 - stra.Length; i < n; i++)
 				stra = " " + stra;
 			string strb = b.ToString();
-			for (int i = 1; i < (20 - strb.Length); i++)
+			for (int i = 1, n = 20 - strb.Length; i < n; i++)
 				strb = " " + strb;
 			string str = stra + "\t\t" + strb;
 			return str;
