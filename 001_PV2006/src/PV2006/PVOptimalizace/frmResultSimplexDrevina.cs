@@ -89,6 +89,7 @@ namespace PV2004
 						// Required for Windows Form Designer support
 						//
 						InitializeComponent();
+						printDocument1.BeginPrint += new PrintEventHandler(this.printDocument1_BeginPrint);
 				}
 
 				/// <summary>
@@ -1361,6 +1362,13 @@ namespace PV2004
 								e.HasMorePages = true;
 						else
 								e.HasMorePages = false;
+				}
+
+				private void printDocument1_BeginPrint(object sender, PrintEventArgs e)
+				{
+						CurrentLine = 0;
+						PageNumer = 1;
+						SY = 0;
 				}
 
 				private void mnuTisk_Click(object sender, System.EventArgs e)
