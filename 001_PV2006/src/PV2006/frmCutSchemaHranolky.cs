@@ -792,7 +792,7 @@ namespace PV2004
 			string sep2="";
 			if (ListaNaDesce.Count>4)
 			{
-				for(int i=1; i<System.Math.Min(5, ListaNaDesce.Count-3);i++)
+				for(int i=4; i<System.Math.Min(8, ListaNaDesce.Count);i++)
 				{
 					PocetKoncovejDesky=(int)ListaNaDesce[i];
 					s+=String.Format("{0} 2 x {1} ks",sep2,PocetKoncovejDesky);
@@ -948,7 +948,7 @@ namespace PV2004
 			string sep2="";
 			if (ListaNaDesce.Count>4)
 			{
-				for(int i=1; i<System.Math.Min(5, ListaNaDesce.Count-3);i++)
+				for(int i=4; i<System.Math.Min(8, ListaNaDesce.Count);i++)
 				{
 					PocetKoncovejDesky=(int)ListaNaDesce[i];
 					tmpStr+=String.Format("{0} 2 x {1} ks",sep2,PocetKoncovejDesky);
