@@ -529,7 +529,9 @@ namespace PV2004
 
 			if (ZapsatZvlastSoubor)
 			{
-				if(saveFileDialog1.ShowDialog() == DialogResult.OK)
+				DialogResult vysledek = saveFileDialog1.ShowDialog();
+				if (vysledek != DialogResult.OK && string.Compare(nazevsouboru, "#")!=0) return;
+				if(vysledek == DialogResult.OK)
 				{
 					string chyba="";
 					string novynazev;
@@ -538,6 +540,7 @@ namespace PV2004
 					if (!VeltaLia.PVBasic.ZapisSouborNadmerkyOK(novynazev, nadmerky2Zapis, out chyba))
 					{
 						MessageBox.Show("Systém hlásí chybu při zápisu nového souboru nadměrků:\n\n " + chyba, "Zápis souboru nadměrků", MessageBoxButtons.OK, MessageBoxIcon.Stop);					
+						if (string.Compare(nazevsouboru, "#")!=0) return;
 					}
 					else
 					{
