@@ -168,7 +168,12 @@
 				radek =	txtCep.Text;
 				radek = radek.Trim();
 				if (radek.Length == 0) vybrana.cep = -1;
-				else vybrana.cep = Double.Parse(radek);
+				else
+				{
+				double cep;
+				if (Double.TryParse(radek, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, null, out cep)) vybrana.cep = cep;
+				else vybrana.cep = -1;
+				}
 
 
 				if(rbVyberRezivo.Checked) vybrana.vyber_objemu = vyber.rezivo;
