@@ -995,6 +995,7 @@ namespace PV2004
 						{
 							MessageBox.Show("Systém hlásí chybu při zápisu nového souboru s ceníkem řeziva:\n\n "+ch,
 								"Zápis ceníku řeziva",MessageBoxButtons.OK,MessageBoxIcon.Error);
+							if (String.Compare(nazevsouboru,"#")!=0) return;
 						}
 						else
 						{
@@ -1003,6 +1004,7 @@ namespace PV2004
 							NazevSouboru=fname;
 						}
 					}
+					else if (String.Compare(nazevsouboru,"#")!=0) return;
 				}
 			}
 			else return;
