@@ -306,7 +306,7 @@ namespace VeltaLia
                 delka_Bokx[i]     = 0;
                 sirka_Bokx[i]     = 0;
                 tloustka_Bokx[i]  = 0;
-                if (Tloustka_Bok_Tam[i] <= 0) return oo;
+                if (Tloustka_Bok_Tam[i] <= 0) break;
                 tloustka_Bokx[i]  = Tloustka_Bok_Tam[i];
                 mezisouc         += 2 * (SNadmirou(tloustka_Bokx[i]) + v.rezna_spara_tam);
                 tloustka_vyrabena = mezisouc - 2 * koef_obliny_bok * tloustka_Bokx[i];
