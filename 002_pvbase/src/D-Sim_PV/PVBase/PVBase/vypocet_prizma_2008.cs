@@ -470,7 +470,7 @@ namespace VeltaLia
 				Sirka_Bok[i] = 0.0;
 				Delka_Bok[i] = 0.0;
 				if (Tloustka_Bok_Tam[i] <= 0)
-					return PocetDesek;
+					break;
 				Tloustka_Bok[i] = Tloustka_Bok_Tam[i];
 				polknuti = polknuti + 2 * (SNadmirou(Tloustka_Bok_Tam[i]) + rezsp);
 				sirka_prav = polknuti - 2
@@ -584,7 +584,7 @@ namespace VeltaLia
 				Sirka_Bok[i] = 0.0;
 				Delka_Bok[i] = 0.0;
 				if (Tloustka_Bok_Zpet[i] <= 0)
-					return PocetDesek;
+					break;
 				Tloustka_Bok[i] = Tloustka_Bok_Zpet[i];
 				polknuti = polknuti + 2 * (SNadmirou(Tloustka_Bok_Zpet[i]) + rezsp);
 				radius1 = polknuti - 2
