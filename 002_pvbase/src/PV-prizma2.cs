@@ -310,7 +310,7 @@ namespace VeltaLia
             V += 2 * PilinyTam(Distance);
 
             double vyska = Distance;
-            for (int i = 0; i < data.max_pocet_bok_tam; i++)
+            for (int i = 0; i < dta.pocet_desek_bok_tam; i++)
             {
                 vyska += 2 * (SNadmirou(dta.tloustka_bok_tam[i]) + data.rezna_spara_tam);
                 V += 2 * PilinyTam(vyska);
@@ -355,6 +355,10 @@ namespace VeltaLia
             for (int i = 0; i < dta.pocet_desek_bok_zpet; i++)
             {
                 V += 2 * SNadmirou(dta.tloustka_bok_zpet[i]) * SNadmirou(dta.sirka_bok_zpet[i]) * dta.delka_bok_zpet[i] * Math.Pow(10 , -6) - 2 * dta.tloustka_bok_zpet[i] * dta.sirka_bok_zpet[i] * dta.delka_bok_zpet[i] * Math.Pow(10 , -6);
+            }
+            for (int i = 0; i < dta.pocet_desek_bok_zpet2; i++)
+            {
+                V += 2 * SNadmirou(dta.tloustka_bok_zpet2[i]) * SNadmirou(dta.sirka_bok_zpet2[i]) * dta.delka_bok_zpet2[i] * Math.Pow(10 , -6) - 2 * dta.tloustka_bok_zpet2[i] * dta.sirka_bok_zpet2[i] * dta.delka_bok_zpet2[i] * Math.Pow(10 , -6);
             }
             return V / dta.objem_vyrezu;
         }
