@@ -97,7 +97,7 @@ namespace VeltaLia
 			}
 
 
-			for ( int i = 0 ; i < data.max_pocet_bok_tam; ++i )
+			for ( int i = 0 ; i < dta.pocet_desek_bok_tam; ++i )
 			{
 				distance += 2 * ( SNadmirou( dta.tloustka_bok_tam[i] ) + data.rezna_spara_tam );
 				celkem_piliny += 2 * PilinyTam( distance );
@@ -154,7 +154,7 @@ namespace VeltaLia
 			double pds = dta.pocet_desek_stred;
 
 			d = pds * SNadmirou( dta.tloustka_stred ) + ( pds - 1 ) * data.rezna_spara_tam;
-			if ( dta.tloustka_vyrezu_drene > 0 ) d += data.tloustka_vyrezu_drene + data.rezna_spara_tam;
+			if ( dta.tloustka_vyrezu_drene > 0 ) d += SNadmirou( data.tloustka_vyrezu_drene ) + data.rezna_spara_tam;
 
 			for ( int i = 0; i < n; ++i )
 			{
