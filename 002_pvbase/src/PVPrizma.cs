@@ -248,6 +248,7 @@ namespace VeltaLia
 			double distance = offset;
 			for (int i = 0; i < data.max_pocet_bok_tam; i++)
 			{
+				if (dta.tloustka_bok_tam[i] <= 0) break;
 				distance += 2.0 * (SNadmirou(dta.tloustka_bok_tam[i]) + data.rezna_spara_tam);
 				vyrez += 2.0 * PilinyTam(distance);
 				vyrez += 4.0 * SNadmirou(dta.tloustka_bok_tam[i]) * dta.delka_bok_tam[i]
@@ -260,6 +261,7 @@ namespace VeltaLia
 				+ (dta.pocet_desek_stred - 1) * data.rezna_spara_zpet;
 			for (int i = 0; i < data.max_pocet_bok_zpet; i++)
 			{
+				if (dta.tloustka_bok_zpet[i] <= 0) break;
 				distance += 2.0 * (SNadmirou(dta.tloustka_bok_zpet[i]) + data.rezna_spara_zpet);
 				vyrez += 2.0 * PilinyZpet(distance, offset);
 				if (dta.sirka_bok_zpet[i] < offset)
