@@ -351,6 +351,7 @@ namespace VeltaLia
 							for(int i = 0; i < v.cep.Count; i++)
 							{
 						
+								temp = 0;
 								BokTam(v, simplex_Bok_Tam, i, out tloustka, out sirka, out delka);
 						
 								for(int j = 0; j<this.max_pocet_bok_tam; j++)
@@ -433,7 +434,7 @@ namespace VeltaLia
 
 					if(!(Tloustka_Bok_Tam[i] > 0))
 					{
-						return bk;
+						break;
 					}
 					tloustka[i] = Tloustka_Bok_Tam[i];
 
