@@ -1390,7 +1390,7 @@ namespace PV2004
 						printPreviewDialog1.ShowDialog();
 						printPreviewDialog1.Close();
 
-						dc.Dispose();
+						if (dc != null) dc.Dispose();
 						if(TextImage != null)
 								TextImage.Dispose();
 						BlackBrush.Dispose();
