@@ -523,6 +523,7 @@ namespace PV2004
 					if(!VeltaLia.PVBasic.ZapisSouborSirkyBokOK(nazev,sb,out chyba))
 					{
 						MessageBox.Show("Systém hlásí chybu při zápisu nového souboru se šířkami boku:\n\n "+chyba,"Zápis souboru šířek boku",MessageBoxButtons.OK,MessageBoxIcon.Error);
+						if(string.Compare(nazevsouboru,"#")!=0) return;
 					}
 					else
 					{
@@ -530,6 +531,7 @@ namespace PV2004
 						NazevSouboru=nazev;
 					}
 				}
+				else if(string.Compare(nazevsouboru,"#")!=0) return;
 			}
 			Close();
 		}

@@ -377,6 +377,7 @@ namespace PV2004
 				if (!PVBasic.ZapisSouborRezivaTOK(novynazev, rezT, out chyba))
 				{
 					MessageBox.Show("Systém hlásí chybu při zápisu nového souboru řeziva pro optimalizaci třídění výřezů:\n\n " + chyba, "Zápis souboru řeziva", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+					if (string.Compare(nazevsouboru, "#") != 0) return;
 				}
 				else
 				{
@@ -384,6 +385,7 @@ namespace PV2004
 					NazevSouboru = novynazev;
 				}
 			}
+			else if (string.Compare(nazevsouboru, "#") != 0) return;
 			this.Close();
 		}
 	}

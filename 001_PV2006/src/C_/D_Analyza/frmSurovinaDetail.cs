@@ -532,6 +532,7 @@ namespace PV2004
 					if (! PVBasic.ZapisSouborSurovinyOK(sn,this.surov,out st))
 					{
 						MessageBox.Show("Systém hlásí chybu při zápisu nového souboru suroviny:\n\n "+st,"Zápis souboru suroviny",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+						if (String.Compare(this.nazevsouboru,"#")!=0) return;
 					}
 					else
 					{
@@ -539,6 +540,7 @@ namespace PV2004
 						this.NazevSouboru=sn;
 					}
 				}
+				else if (String.Compare(this.nazevsouboru,"#")!=0) return;
 			}
 			
 			this.Close();

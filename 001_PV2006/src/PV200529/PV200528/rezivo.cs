@@ -915,6 +915,7 @@ namespace PV2004
                     {
                         MessageBox.Show("Systém hlásí chybu při zápisu nového souboru řeziva pro optimalizaci:\n\n " + stav,
                             "Zápis souboru řeziva optimalizace", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        if (String.Compare(nazevsouboru, "#") != 0) return;
                     }
                     else
                     {
@@ -923,6 +924,7 @@ namespace PV2004
                         this.NazevSouboru = jmeno;
                     }
 				}
+				else if (String.Compare(nazevsouboru, "#") != 0) return;
 			}
 			this.Close();
 		}

@@ -714,6 +714,7 @@ namespace PV2004
 						MessageBox.Show("Systém hlásí chybu při zápisu nového souboru suroviny:\n\n "+s,
 							"Zápis souboru suroviny",
 							MessageBoxButtons.OK,MessageBoxIcon.Stop);
+						if (String.Compare(nazevsouboru,"#")!=0) return;
 					}
 					else
 					{
@@ -723,6 +724,7 @@ namespace PV2004
 						NazevSouboru=nazsou;
 					}
 				}
+				else if (String.Compare(nazevsouboru,"#")!=0) return;
 			}
 			Close();
 		}

@@ -2804,6 +2804,7 @@ namespace PV2004
 					{
 						MessageBox.Show("Systém hlásí chybu při zápisu nového souboru s technologickými údaji:\n\n " + chyba,
 							"Zápis souboru technologie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						if (string.Compare(nazevsouboru, "#") != 0) return;
 					}
 					else
 					{
@@ -2813,6 +2814,7 @@ namespace PV2004
 						this.NazevSouboru = soubor;
 					}
 				}
+				else if (string.Compare(nazevsouboru, "#") != 0) return;
 			}
 			this.Close();
 		}
