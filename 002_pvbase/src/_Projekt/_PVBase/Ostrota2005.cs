@@ -370,7 +370,7 @@ namespace VeltaLia
 				Max_i[r] = 0;
 				Max_m[r] = 0;
 
-				if (Tloustka_Bok_Tam[r] <= 0) return Max;
+				if (Tloustka_Bok_Tam[r] <= 0) break;
 
 				Max_i[r] = Tloustka_Bok_Tam[r];
 
