@@ -300,6 +300,7 @@ namespace VeltaLia
                                 for (int index = 0; index < v.cep.Count; index++)
                                 {
 
+                                    piliny = 0.0;
                                     this.BokTam(v, tl, index, out ltl, out lsr, out ldl);
 
                                     for (int i = 0; i < max_pocet_bok_tam; i++)

@@ -306,6 +306,7 @@ namespace VeltaLia
 
 							for (int j = 0; j < v.cep.Count; j++)
 							{
+								cur_objem_sortimentu = 0;
 								BokTam(v, cur_tloustka_bok_tam, j, out px, out py, out pz);
 
 								for (int k = 0; k < max_pocet_bok_tam; k++)

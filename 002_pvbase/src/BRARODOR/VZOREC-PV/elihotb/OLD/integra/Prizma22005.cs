@@ -176,6 +176,7 @@ namespace VeltaLia
                             int for_pocet_bok = 0;
                             for (int cepi = 0; cepi < v.cep.Count; cepi++)
                             {
+                                Vytez = 0;
                                 BokTam(v, mTmp, cepi, out tTam, out sirTam, out delTam);
                                 for (int j = 0; j < max_pocet_bok_tam; j++)
                                 {
@@ -245,6 +246,7 @@ namespace VeltaLia
                             int for_pocet_bok_zpet = 0;
                             for (int cepi = 0; cepi < v.cep.Count; cepi++)
                             {
+                                Vytez = 0;
                                 BokZpet(v.pocet_desek_stred, v, mTmp, cepi, out tlZpet, out sirZpet, out delZpet, out tlZpet2, out sirZpet2, out delZpet2);
                                 for (int j = 0; j < max_pocet_bok_zpet; j++)
                                 {
