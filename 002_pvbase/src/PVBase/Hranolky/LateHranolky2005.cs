@@ -354,7 +354,7 @@ namespace VeltaLia
             double pocet = (double)v.pocet_desek_stred;
             f = pocet * SNadmirou(v.tloustka_stred) + (pocet - 1.0) * rs_tam;
 
-            if (v.tloustka_vyrezu_drene > 0.0) f = f + v.tloustka_vyrezu_drene + rs_tam;
+            if (v.tloustka_vyrezu_drene > 0.0) f = f + SNadmirou(v.tloustka_vyrezu_drene) + rs_tam;
 
             for (int i = 0; i < max_pocet_bok_tam; i++)
             {
