@@ -322,6 +322,7 @@ namespace VeltaLia
 
             for (int i = 0; i < data.max_pocet_bok_zpet; i++)
             {
+                if (dta.tloustka_bok_zpet[i] <= 0) continue;
                 vyska += 2 * (SNadmirou(dta.tloustka_bok_zpet[i]) + data.rezna_spara_zpet);
                 V += 2 * PilinyZpet(vyska, Distance);
                 if (dta.sirka_bok_zpet[i] < Distance) V += 4 * SNadmirou(dta.tloustka_bok_zpet[i]) * dta.delka_bok_zpet[i] * data.rezna_spara_omitani * Math.Pow(10 , -6);

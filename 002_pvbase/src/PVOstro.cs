@@ -115,7 +115,7 @@ namespace VeltaLia
 					offset += 2.0 * PilinyTam(vyrez);
 				}
 			}
-			int iby_bok = data.max_pocet_bok_tam;
+			int iby_bok = dta.pocet_desek_bok_tam;
 			for (int i = 0; i < iby_bok; i++)
 			{
 				vyrez += 2.0 * SNadmirou(dta.tloustka_bok_tam[i] + data.rezna_spara_tam);

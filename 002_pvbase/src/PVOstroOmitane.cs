@@ -120,7 +120,7 @@ namespace VeltaLia
 				celkem_piliny += 2 * pocet_desek_stred * SNadmirou( dta.tloustka_stred ) * dta.delka * data.rezna_spara_omitani * Math.Pow( 10, -6 );
 			}
 
-			int n = data.max_pocet_bok_tam;
+			int n = dta.pocet_desek_bok_tam;
 			for ( int i = 0; i < n; ++i )
 			{
 				distance += 2 * ( SNadmirou( dta.tloustka_bok_tam[i] ) + data.rezna_spara_tam );

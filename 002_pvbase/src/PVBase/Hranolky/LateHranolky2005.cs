@@ -497,6 +497,7 @@ namespace VeltaLia
 
             for (int i = 0; i < max_pocet_bok_tam; i++)
             {
+                if (tloustky_bok_tam[i] <= 0.0) break;
                 distance = distance + (2.0 * (SNadmirou(tloustky_bok_tam[i]) + rs_tam));
                 vypilovat = vypilovat + 2.0 * PilinyTam(distance, v, index);
                 vypilovat = vypilovat + 4.0 * SNadmirou(tloustky_bok_tam[i]) * delky_bok_tam[i] * rezna_spara_omitani * Math.Pow(10.0, -6.0);

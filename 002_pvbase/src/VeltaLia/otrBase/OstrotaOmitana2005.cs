@@ -626,6 +626,7 @@ namespace VeltaLia
 				int bk = this.max_pocet_bok_tam;
 				for(int i = 0; i<bk;i++)
 				{
+					if(!(tloustka_bok_tam[i] > 0)) break;
 					distance +=2*SNadmirou(tloustka_bok_tam[i]+Rezna_spara);
 
 					//aplikuj bok TAM

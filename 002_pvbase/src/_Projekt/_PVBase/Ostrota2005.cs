@@ -515,6 +515,7 @@ namespace VeltaLia
 			int nbok = max_pocet_bok_tam;
 			for (i = 0; i < nbok; i++)
 			{
+				if (tloustka_bok_tam[i] <= 0) break;
 				distance += 2 * (SNadmirou(tloustka_bok_tam[i]) + a);
 				piliny += 2 * PilinyTam(distance, v, index);
 

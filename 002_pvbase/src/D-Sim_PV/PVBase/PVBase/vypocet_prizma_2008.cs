@@ -782,6 +782,8 @@ namespace VeltaLia
 			double polknuti = polknuti_sirka;
 			for (int i = 0; i < max_pocet_bok_tam; i++) // BokTam
 			{
+				if (tloustka_bok_tam[i] <= 0)
+					break;
 				polknuti = polknuti + 2 * (this.SNadmirou(tloustka_bok_tam[i]) + rezsp);
 				pom += 2 * PilinyTam(polknuti, index);
 				pom += 4 * this.SNadmirou(tloustka_bok_tam[i])
@@ -793,6 +795,8 @@ namespace VeltaLia
 			polknuti = pocet_desek_stred * this.SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * rezsp_zpet;
 			for (int i = 0; i < max_pocet_bok_zpet; i++) // BokZpet
 			{
+				if (tloustka_bok_zpet[i] <= 0)
+					break;
 				polknuti =
 					polknuti + 2 * (this.SNadmirou(tloustka_bok_zpet[i]) + rezsp_zpet);
 				pom +=

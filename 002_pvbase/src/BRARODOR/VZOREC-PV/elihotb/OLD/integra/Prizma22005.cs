@@ -571,6 +571,7 @@ namespace VeltaLia
             double vzdalenost = distance;
             for (int i = 0; i < max_pocet_bok_tam; i++)
             {
+                if (tloustka_bok_tam[i] <= 0) break;
                 vzdalenost = vzdalenost + 2 * (SNadmirou(tloustka_bok_tam[i]) + v.rezna_spara_tam);
                 x += 2 * PilinyTam(vzdalenost, v, index);
                 x += 4 * SNadmirou(tloustka_bok_tam[i]) * delka_bok_tam[i] * rezna_spara_omitani * (Math.Pow(10.0, -6.0));
@@ -583,6 +584,7 @@ namespace VeltaLia
             vzdalenost = pocet_desek_stred * SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * v.rezna_spara_zpet;
             for (int i = 0; i < max_pocet_bok_zpet; i++)
             {
+                if (tloustka_bok_zpet[i] <= 0) continue;
                 vzdalenost = vzdalenost + 2 * (SNadmirou(tloustka_bok_zpet[i]) + v.rezna_spara_zpet);
                 x += 2 * PilinyZpet(vzdalenost, (distance), v, index);
                 if (sirka_bok_zpet[i] < (distance))
