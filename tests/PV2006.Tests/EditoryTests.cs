@@ -80,6 +80,14 @@ namespace PV2006.Tests
 						case 1:
 							Obsluha.Text(f, "txtReSpT", "3,5");
 							Obsluha.Klik(f, "btnDefault");
+							// tabulka spár TAM: čepy o různém počtu číslic se seřadí podle velikosti
+							((RadioButton)Obsluha.Pole(f, "rbRSTTabulka")).Checked = true;
+							foreach (string[] radek in new[] { new[] { "14", "4" }, new[] { "9", "3" } })
+							{
+								Obsluha.Text(f, "txtRSDoCepu", radek[0]);
+								Obsluha.Text(f, "txtTabRSSparaT", radek[1]);
+								Obsluha.Klik(f, "btnRSTamAdd");
+							}
 							o.Soubory.Enqueue(soubor);
 							o.KlikPotom(f, "btnOK");
 							break;
@@ -105,6 +113,7 @@ namespace PV2006.Tests
 			string chyba;
 			Assert.True(PVBasic.CtiSouborTechnologieOK(soubor, out t, out chyba), chyba);
 			Assert.Equal(new double[] { 3.5, 5, 12 }, new double[] { t.ReSpT, t.ReSpZ, t.MxSt });
+			Assert.Equal(new object[] { 9.0, 14.0 }, t.sparyT.rozmer.ToArray());
 			File.Delete(soubor);
 		}
 

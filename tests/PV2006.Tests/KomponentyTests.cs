@@ -263,6 +263,13 @@ namespace PV2006.Tests
 						o.KlikPotom(f, "btnPridat");
 						return;
 					}
+					if (krok == 3)
+					{
+						// po zrušeném dialogu uložení zůstal editor otevřený i s údaji
+						o.Soubory.Enqueue(soubor);
+						o.KlikPotom(f, "btnUlozit");
+						return;
+					}
 					Obsluha.Text(f, "txtNadmerek", "3");
 					Obsluha.Klik(f, "btnPridat");
 					Obsluha.Text(f, "txtRozmer", "200");
@@ -270,9 +277,9 @@ namespace PV2006.Tests
 					Obsluha.Klik(f, "btnPridat");
 					o.KlikPotom(f, "btnUlozit");
 				};
-				o.Soubory.Enqueue(soubor);
 				Obsluha.Klik(m, "mnuNoveNadmerky");
 				Assert.Contains("Chybný formát číselného údaje 'nadměrek'. Údaj musí být reálné číslo !", o.Zpravy);
+				Assert.True(File.Exists(soubor));
 
 				string[] nactene = null;
 				krok = 0;

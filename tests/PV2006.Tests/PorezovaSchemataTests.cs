@@ -150,6 +150,7 @@ namespace PV2006.Tests
 			{
 				int krok = 0;
 				string tloustka = null;
+				Exception chybaOK = null;
 				o.Dialog = delegate(Form f)
 				{
 					if (krok == 0)
@@ -171,7 +172,11 @@ namespace PV2006.Tests
 					else
 					{
 						tloustka = ((TextBox)Obsluha.Pole(f, "txtTloustka")).Text;
-						o.KlikPotom(f, "btnStorno");
+						// čep z projektu: nečíselný text v poli čepu uživatele nevadí
+						Obsluha.Text(f, "txtCep", "abc");
+						((RadioButton)Obsluha.Pole(f, "rbCepProjekt")).Checked = true;
+						try { Obsluha.Volej(f, "btnOK_Click", f, EventArgs.Empty); }
+						catch (TargetInvocationException ex) { chybaOK = ex.InnerException; o.KlikPotom(f, "btnStorno"); }
 					}
 					krok++;
 				};
@@ -201,6 +206,8 @@ namespace PV2006.Tests
 				int oken = m.MdiChildren.Length;
 				Obsluha.Klik(m, "mnuPorezoveVarianty");
 				Assert.Equal("50", tloustka);
+				Assert.Null(chybaOK);
+				Assert.Equal(vyber.projekt, m.dataprojektu.PorezovaVariantaProjektu.vyber_cep);
 				Assert.Equal(oken, m.MdiChildren.Length);
 				m.Close();
 			}
@@ -231,6 +238,47 @@ namespace PV2006.Tests
 				double piliny2 = (double)typeof(Prizma22005).GetMethod("PilinyZpet", skryte).Invoke(dvojita, new object[] { rez[0], rez[1], v, 0 });
 				double piliny = (double)typeof(Prizma2005).GetMethod("PilinyZpet", skryte).Invoke(prizma, new object[] { rez[0], rez[1], 0 });
 				Assert.Equal(piliny, piliny2, 12);
+			}
+		}
+
+		/// <summary>bez tlouštěk boků nepřibudou piliny řezů boků, které nejsou: maximum desek boků na nich nic nezmění</summary>
+		[Fact]
+		public void PilinyBezTloustekBokuNezavisiNaMaximuBoku()
+		{
+			double[] piliny = new double[2];
+			for (int k = 0; k < 2; k++)
+			{
+				PVProjekt p = Projekt(druh_porezu.prizma);
+				technologie t = p.Technologie;
+				t.TlBUser.TlT.Clear(); t.TlBUser.TlZ.Clear();
+				t.MxBT = t.MxBZ = 4 * k;
+				p.Technologie = t;
+				piliny[k] = new Prizma2005(p).Vypocet().celkem_vytez_piliny;
+			}
+			Assert.Equal(piliny[0], piliny[1], 12);
+		}
+
+		/// <summary>detail čepu latí s více než čtyřmi středovými deskami na polovině: druhý řádek počtů pokračuje pátou deskou</summary>
+		[Fact]
+		public void DetailCepuLatiVypiseDalsiDeskyNaDruhemRadku()
+		{
+			PVProjekt p = Projekt(druh_porezu.hranolky);
+			porezovavarianta v = p.PorezovaVariantaProjektu;
+			v.tloustka_stred = 25;
+			p.PorezovaVariantaProjektu = v;
+			vystup_late_hranolky vystup = new LateHranolky2005(p).Vypocet();
+			System.Collections.ArrayList desky = (System.Collections.ArrayList)vystup.desky_stred_hranolky[0];
+			Assert.True(desky.Count > 4, desky.Count.ToString());
+			string druhy = "\n";
+			for (int i = 4; i < Math.Min(8, desky.Count); i++)
+				druhy += (i > 4 ? "," : "") + " 2 x " + desky[i] + " ks";
+			using (frmCutSchemaHranolky okno = new frmCutSchemaHranolky())
+			{
+				okno.VystupLateHranolky = vystup;
+				okno.Nadmerky = p.Nadmerky;
+				okno.Show();
+				Obsluha.Klik(okno, "btnCepDetail");
+				Assert.Contains(druhy, (string)Obsluha.Volej(okno, "VratTextCep"));
 			}
 		}
 
