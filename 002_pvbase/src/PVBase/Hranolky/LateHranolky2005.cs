@@ -300,6 +300,7 @@ namespace VeltaLia
                                 for (int index = 0; index < v.cep.Count; index++)
                                 {
 
+                                    piliny = 0.0;
                                     this.BokTam(v, tl, index, out ltl, out lsr, out ldl);
 
                                     for (int i = 0; i < max_pocet_bok_tam; i++)
@@ -353,7 +354,7 @@ namespace VeltaLia
             double pocet = (double)v.pocet_desek_stred;
             f = pocet * SNadmirou(v.tloustka_stred) + (pocet - 1.0) * rs_tam;
 
-            if (v.tloustka_vyrezu_drene > 0.0) f = f + v.tloustka_vyrezu_drene + rs_tam;
+            if (v.tloustka_vyrezu_drene > 0.0) f = f + SNadmirou(v.tloustka_vyrezu_drene) + rs_tam;
 
             for (int i = 0; i < max_pocet_bok_tam; i++)
             {
@@ -496,6 +497,7 @@ namespace VeltaLia
 
             for (int i = 0; i < max_pocet_bok_tam; i++)
             {
+                if (tloustky_bok_tam[i] <= 0.0) break;
                 distance = distance + (2.0 * (SNadmirou(tloustky_bok_tam[i]) + rs_tam));
                 vypilovat = vypilovat + 2.0 * PilinyTam(distance, v, index);
                 vypilovat = vypilovat + 4.0 * SNadmirou(tloustky_bok_tam[i]) * delky_bok_tam[i] * rezna_spara_omitani * Math.Pow(10.0, -6.0);

@@ -306,6 +306,7 @@ namespace VeltaLia
 
 							for (int j = 0; j < v.cep.Count; j++)
 							{
+								cur_objem_sortimentu = 0;
 								BokTam(v, cur_tloustka_bok_tam, j, out px, out py, out pz);
 
 								for (int k = 0; k < max_pocet_bok_tam; k++)
@@ -370,7 +371,7 @@ namespace VeltaLia
 				Max_i[r] = 0;
 				Max_m[r] = 0;
 
-				if (Tloustka_Bok_Tam[r] <= 0) return Max;
+				if (Tloustka_Bok_Tam[r] <= 0) break;
 
 				Max_i[r] = Tloustka_Bok_Tam[r];
 
@@ -514,6 +515,7 @@ namespace VeltaLia
 			int nbok = max_pocet_bok_tam;
 			for (i = 0; i < nbok; i++)
 			{
+				if (tloustka_bok_tam[i] <= 0) break;
 				distance += 2 * (SNadmirou(tloustka_bok_tam[i]) + a);
 				piliny += 2 * PilinyTam(distance, v, index);
 

@@ -168,10 +168,10 @@ namespace PV2004
 		{
 			// text do tabulky (listBox) s rozlisnymi spárami TAM a ZPET
 			string stra = a.ToString();
-			for (int i = 1; i < (20 - stra.Length); i++)
+			for (int i = 1, n = 20 - stra.Length; i < n; i++)
 				stra = " " + stra;
 			string strb = b.ToString();
-			for (int i = 1; i < (20 - strb.Length); i++)
+			for (int i = 1, n = 20 - strb.Length; i < n; i++)
 				strb = " " + strb;
 			string str = stra + "\t\t" + strb;
 			return str;
@@ -2804,6 +2804,7 @@ namespace PV2004
 					{
 						MessageBox.Show("Systém hlásí chybu při zápisu nového souboru s technologickými údaji:\n\n " + chyba,
 							"Zápis souboru technologie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						if (string.Compare(nazevsouboru, "#") != 0) return;
 					}
 					else
 					{
@@ -2813,6 +2814,7 @@ namespace PV2004
 						this.NazevSouboru = soubor;
 					}
 				}
+				else if (string.Compare(nazevsouboru, "#") != 0) return;
 			}
 			this.Close();
 		}

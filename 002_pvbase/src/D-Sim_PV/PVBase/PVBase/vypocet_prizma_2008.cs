@@ -470,7 +470,7 @@ namespace VeltaLia
 				Sirka_Bok[i] = 0.0;
 				Delka_Bok[i] = 0.0;
 				if (Tloustka_Bok_Tam[i] <= 0)
-					return PocetDesek;
+					break;
 				Tloustka_Bok[i] = Tloustka_Bok_Tam[i];
 				polknuti = polknuti + 2 * (SNadmirou(Tloustka_Bok_Tam[i]) + rezsp);
 				sirka_prav = polknuti - 2
@@ -584,7 +584,7 @@ namespace VeltaLia
 				Sirka_Bok[i] = 0.0;
 				Delka_Bok[i] = 0.0;
 				if (Tloustka_Bok_Zpet[i] <= 0)
-					return PocetDesek;
+					break;
 				Tloustka_Bok[i] = Tloustka_Bok_Zpet[i];
 				polknuti = polknuti + 2 * (SNadmirou(Tloustka_Bok_Zpet[i]) + rezsp);
 				radius1 = polknuti - 2
@@ -782,6 +782,8 @@ namespace VeltaLia
 			double polknuti = polknuti_sirka;
 			for (int i = 0; i < max_pocet_bok_tam; i++) // BokTam
 			{
+				if (tloustka_bok_tam[i] <= 0)
+					break;
 				polknuti = polknuti + 2 * (this.SNadmirou(tloustka_bok_tam[i]) + rezsp);
 				pom += 2 * PilinyTam(polknuti, index);
 				pom += 4 * this.SNadmirou(tloustka_bok_tam[i])
@@ -793,6 +795,8 @@ namespace VeltaLia
 			polknuti = pocet_desek_stred * this.SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * rezsp_zpet;
 			for (int i = 0; i < max_pocet_bok_zpet; i++) // BokZpet
 			{
+				if (tloustka_bok_zpet[i] <= 0)
+					break;
 				polknuti =
 					polknuti + 2 * (this.SNadmirou(tloustka_bok_zpet[i]) + rezsp_zpet);
 				pom +=

@@ -176,6 +176,7 @@ namespace VeltaLia
                             int for_pocet_bok = 0;
                             for (int cepi = 0; cepi < v.cep.Count; cepi++)
                             {
+                                Vytez = 0;
                                 BokTam(v, mTmp, cepi, out tTam, out sirTam, out delTam);
                                 for (int j = 0; j < max_pocet_bok_tam; j++)
                                 {
@@ -245,6 +246,7 @@ namespace VeltaLia
                             int for_pocet_bok_zpet = 0;
                             for (int cepi = 0; cepi < v.cep.Count; cepi++)
                             {
+                                Vytez = 0;
                                 BokZpet(v.pocet_desek_stred, v, mTmp, cepi, out tlZpet, out sirZpet, out delZpet, out tlZpet2, out sirZpet2, out delZpet2);
                                 for (int j = 0; j < max_pocet_bok_zpet; j++)
                                 {
@@ -306,7 +308,7 @@ namespace VeltaLia
                 delka_Bokx[i]     = 0;
                 sirka_Bokx[i]     = 0;
                 tloustka_Bokx[i]  = 0;
-                if (Tloustka_Bok_Tam[i] <= 0) return oo;
+                if (Tloustka_Bok_Tam[i] <= 0) break;
                 tloustka_Bokx[i]  = Tloustka_Bok_Tam[i];
                 mezisouc         += 2 * (SNadmirou(tloustka_Bokx[i]) + v.rezna_spara_tam);
                 tloustka_vyrabena = mezisouc - 2 * koef_obliny_bok * tloustka_Bokx[i];
@@ -569,6 +571,7 @@ namespace VeltaLia
             double vzdalenost = distance;
             for (int i = 0; i < max_pocet_bok_tam; i++)
             {
+                if (tloustka_bok_tam[i] <= 0) break;
                 vzdalenost = vzdalenost + 2 * (SNadmirou(tloustka_bok_tam[i]) + v.rezna_spara_tam);
                 x += 2 * PilinyTam(vzdalenost, v, index);
                 x += 4 * SNadmirou(tloustka_bok_tam[i]) * delka_bok_tam[i] * rezna_spara_omitani * (Math.Pow(10.0, -6.0));
@@ -581,6 +584,7 @@ namespace VeltaLia
             vzdalenost = pocet_desek_stred * SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * v.rezna_spara_zpet;
             for (int i = 0; i < max_pocet_bok_zpet; i++)
             {
+                if (tloustka_bok_zpet[i] <= 0) continue;
                 vzdalenost = vzdalenost + 2 * (SNadmirou(tloustka_bok_zpet[i]) + v.rezna_spara_zpet);
                 x += 2 * PilinyZpet(vzdalenost, (distance), v, index);
                 if (sirka_bok_zpet[i] < (distance))
