@@ -1311,16 +1311,16 @@ namespace PV2004
 		{
 			if (AktualniIndexCepu >= 0) 
 			{
-				Point komise = new Point(120, 150);
-				e.Graphics.DrawImage(SchemaImage, komise);
+				Point pos1 = new Point(120, 150);
+				e.Graphics.DrawImage(SchemaImage, pos1);
 
-				Point komise2 = new Point(596, 150);
-				e.Graphics.DrawImage(TextImage, komise2); 
+				Point pos2 = new Point(596, 150);
+				e.Graphics.DrawImage(TextImage, pos2); 
 			} 
 			else 
 			{
-				Point komise = new Point(100, 150);
-				e.Graphics.DrawImage(InfoImage, komise);
+				Point pos1 = new Point(100, 150);
+				e.Graphics.DrawImage(InfoImage, pos1);
 			}
 			e.HasMorePages = false;
 		}

@@ -271,7 +271,7 @@ namespace VeltaLia
                 double best_vytez_tam = 0.0;
                 double[] best_tloustky_tam = new double[4];
                 double vytez_tam = 0.0;
-                double piliny = 0.0;
+                double vytez_cepu = 0.0;
                 double[] tl = new double[4];
 
                 double[] ltl;
@@ -294,23 +294,23 @@ namespace VeltaLia
                             {
                                 tl[3] = (double)TlBComp.TlT[t3];
 
-                                piliny = 0.0;
+                                vytez_cepu = 0.0;
                                 vytez_tam = 0.0;
 
                                 for (int index = 0; index < v.cep.Count; index++)
                                 {
 
-                                    piliny = 0.0;
+                                    vytez_cepu = 0.0;
                                     this.BokTam(v, tl, index, out ltl, out lsr, out ldl);
 
                                     for (int i = 0; i < max_pocet_bok_tam; i++)
                                     {
-                                        piliny += 2.0 * ltl[i] * lsr[i] * ldl[i];
+                                        vytez_cepu += 2.0 * ltl[i] * lsr[i] * ldl[i];
                                     }
 
-                                    piliny = (piliny * Math.Pow(10.0, -6.0)) / (double)v.objem_vyrezu[index];
+                                    vytez_cepu = (vytez_cepu * Math.Pow(10.0, -6.0)) / (double)v.objem_vyrezu[index];
 
-                                    vytez_tam += piliny * (double)v.procentocep[index];
+                                    vytez_tam += vytez_cepu * (double)v.procentocep[index];
                                 }
 
                                 if (vytez_tam > best_vytez_tam)

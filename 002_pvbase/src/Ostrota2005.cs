@@ -344,10 +344,10 @@ namespace VeltaLia
 			//pole tl obsahuje tloustky, pole sr obsahuje sirky, pole dl obsahuje delky desek urcitych rozmeru getTlTam
 
 			double a, c, d, i, j, k, l;
-			double[] Max_n = new double[4];
-			double[] Max_i = new double[4];
-			double[] Max_m = new double[4];
-			int Max;
+			double[] sirka_bok = new double[4];
+			double[] tloustka_bok = new double[4];
+			double[] delka_bok = new double[4];
+			int pocet_desek;
 
 			int j0 = cep.Count - 1;
 			if (bTabRST) a = RenderRST((double)cep[j0]); else a = rezna_spara_tam;
@@ -356,24 +356,24 @@ namespace VeltaLia
 			sr = new double[4];
 			dl = new double[4];
 
-			Max = 0;
+			pocet_desek = 0;
 
 			if (min_delka_bok > delka)
 			{
-				return Max;
+				return pocet_desek;
 			}
 
 			j = v.pocet_desek_stred * SNadmirou(v.tloustka_stred) + (v.pocet_desek_stred - 1) * a;
 
 			for (int r = 0; r < max_pocet_bok_tam; r++)
 			{
-				Max_n[r] = 0;
-				Max_i[r] = 0;
-				Max_m[r] = 0;
+				sirka_bok[r] = 0;
+				tloustka_bok[r] = 0;
+				delka_bok[r] = 0;
 
 				if (Tloustka_Bok_Tam[r] <= 0) break;
 
-				Max_i[r] = Tloustka_Bok_Tam[r];
+				tloustka_bok[r] = Tloustka_Bok_Tam[r];
 
 				j += 2 * (SNadmirou(Tloustka_Bok_Tam[r]) + a);
 
@@ -387,8 +387,8 @@ namespace VeltaLia
 
 					if (i > 0)
 					{
-						Max_m[r] = delka;
-						Max_n[r] = i;
+						delka_bok[r] = delka;
+						sirka_bok[r] = i;
 					}
 				}
 
@@ -405,10 +405,10 @@ namespace VeltaLia
 
 							i = VhodnaSirkaBok(d);
 
-							if (i > 0 & i * k >= Max_n[r] * Max_m[r])
+							if (i > 0 & i * k >= sirka_bok[r] * delka_bok[r])
 							{
-								Max_n[r] = i;
-								Max_m[r] = k;
+								sirka_bok[r] = i;
+								delka_bok[r] = k;
 							}
 						}
 
@@ -417,17 +417,17 @@ namespace VeltaLia
 
 				}
 
-				if (Max_n[r] > 0) Max++;
+				if (sirka_bok[r] > 0) pocet_desek++;
 
 			}
 
 			for (int r = 0; r < 4; r++)
 			{
-				tl[r] = Max_i[r];
-				sr[r] = Max_n[r];
-				dl[r] = Max_m[r];
+				tl[r] = tloustka_bok[r];
+				sr[r] = sirka_bok[r];
+				dl[r] = delka_bok[r];
 			}
-			return Max;
+			return pocet_desek;
 		}
 
 

@@ -298,9 +298,9 @@ namespace VeltaLia
 				for (int i = 0; i < 4; i++) { tloustka_bok_tam[i] = 0; }
 				return;
 			}
-			double MAX = 0;
-			double[] MAXBOCK = new double[4];
-			double VytezVDesetiCepech = 0;
+			double NejvetsiVytez = 0;
+			double[] NejlepsiBoky = new double[4];
+			double VytezVCepech = 0;
 			double[] VariantaBoku = new double[4];
 			double[] tloustka_bok_tam2, sirka_bok_tam2, delka_bok_tam2;
 			for (int i0 = 0; i0 < TlBComp.TlT.Count; ++i0)
@@ -316,7 +316,7 @@ namespace VeltaLia
 						{
 							VariantaBoku[3] = (double) TlBComp.TlT[i3];
 							// vytez boku pri dane kombinaci tloustek
-							VytezVDesetiCepech = 0;
+							VytezVCepech = 0;
 							for (int i = 0; i < v.cep.Count; i++)
 							{
 								int pocet_desek_bok_tam = BokTam(v,
@@ -336,24 +336,24 @@ namespace VeltaLia
 								}
 								pom = pom * (Math.Pow(10, -6))
 									/ (double) v.objem_vyrezu[i];
-								VytezVDesetiCepech += pom * (double) v.procentocep[i];
+								VytezVCepech += pom * (double) v.procentocep[i];
 							}
-							if (VytezVDesetiCepech > MAX)
+							if (VytezVCepech > NejvetsiVytez)
 							{
-								MAX = VytezVDesetiCepech;
-								MAXBOCK[0] = VariantaBoku[0];
-								MAXBOCK[1] = VariantaBoku[1];
-								MAXBOCK[2] = VariantaBoku[2];
-								MAXBOCK[3] = VariantaBoku[3];
+								NejvetsiVytez = VytezVCepech;
+								NejlepsiBoky[0] = VariantaBoku[0];
+								NejlepsiBoky[1] = VariantaBoku[1];
+								NejlepsiBoky[2] = VariantaBoku[2];
+								NejlepsiBoky[3] = VariantaBoku[3];
 							}
 						}
 					}
 				}
 			}
-			tloustka_bok_tam[0] = MAXBOCK[0];
-			tloustka_bok_tam[1] = MAXBOCK[1];
-			tloustka_bok_tam[2] = MAXBOCK[2];
-			tloustka_bok_tam[3] = MAXBOCK[3];
+			tloustka_bok_tam[0] = NejlepsiBoky[0];
+			tloustka_bok_tam[1] = NejlepsiBoky[1];
+			tloustka_bok_tam[2] = NejlepsiBoky[2];
+			tloustka_bok_tam[3] = NejlepsiBoky[3];
 			return;
 		}
 
@@ -370,10 +370,10 @@ namespace VeltaLia
 				for (int i = 0; i < 4; i++) { tloustka_bok_zpet[i] = 0; }
 				return;
 			}
-			double MAX = 0;
-			double[] MAXBOCK = new double[4];
+			double NejvetsiVytez = 0;
+			double[] NejlepsiBoky = new double[4];
 			
-			double VytezVDesetiCepech = 0;
+			double VytezVCepech = 0;
 			double[] VariantaBoku = new double[4];
 			double[] tloustka_bok_zpet2, sirka_bok_zpet2, delka_bok_zpet2;
 
@@ -390,7 +390,7 @@ namespace VeltaLia
 						{
 							VariantaBoku[3] = (double) TlBComp.TlZ[i3];
 							// vytez boku pri dane kombinaci tloustek
-							VytezVDesetiCepech = 0.0;
+							VytezVCepech = 0.0;
 
 							for (int i = 0; i < v.cep.Count; i++)
 							{
@@ -412,24 +412,24 @@ namespace VeltaLia
 								}
 								pom = pom * (Math.Pow(10, -6))
 									/ (double) v.objem_vyrezu[i];
-								VytezVDesetiCepech += pom * (double) v.procentocep[i];
+								VytezVCepech += pom * (double) v.procentocep[i];
 							}
-							if (VytezVDesetiCepech > MAX)
+							if (VytezVCepech > NejvetsiVytez)
 							{
-								MAX = VytezVDesetiCepech;
-								MAXBOCK[0] = VariantaBoku[0];
-								MAXBOCK[1] = VariantaBoku[1];
-								MAXBOCK[2] = VariantaBoku[2];
-								MAXBOCK[3] = VariantaBoku[3];
+								NejvetsiVytez = VytezVCepech;
+								NejlepsiBoky[0] = VariantaBoku[0];
+								NejlepsiBoky[1] = VariantaBoku[1];
+								NejlepsiBoky[2] = VariantaBoku[2];
+								NejlepsiBoky[3] = VariantaBoku[3];
 							}
 						}
 					}
 				}
 			}
-			tloustka_bok_zpet[0] = MAXBOCK[0];
-			tloustka_bok_zpet[1] = MAXBOCK[1];
-			tloustka_bok_zpet[2] = MAXBOCK[2];
-			tloustka_bok_zpet[3] = MAXBOCK[3];
+			tloustka_bok_zpet[0] = NejlepsiBoky[0];
+			tloustka_bok_zpet[1] = NejlepsiBoky[1];
+			tloustka_bok_zpet[2] = NejlepsiBoky[2];
+			tloustka_bok_zpet[3] = NejlepsiBoky[3];
 			return;
 		}
 
@@ -448,12 +448,12 @@ namespace VeltaLia
 		                   out double[] tl, out double[] sr, out double[] dl)
 		{
 			double rezsp;
-			int poleZprizmoval_indexcep = cep.Count - 1;
+			int index_max_cepu = cep.Count - 1;
 			if (bTabRST)
-				rezsp = RenderRST((double) cep[poleZprizmoval_indexcep]);
+				rezsp = RenderRST((double) cep[index_max_cepu]);
 			else
 				rezsp = rezna_spara_tam;
-			double radius, sirka, polknuti, sirka_prav, delka_kracena;
+			double radius, sirka, vzdalenost, sirka_prav, delka_kracena;
 			double[] Tloustka_Bok = new double[4];
 			double[] Sirka_Bok = new double[4];
 			double[] Delka_Bok = new double[4];
@@ -463,7 +463,7 @@ namespace VeltaLia
 			int PocetDesek = 0;
 			if (this.min_delka_bok > this.delka) // neexistuji boky
 				return PocetDesek;
-			polknuti = SNadmirou(sirka_stred);
+			vzdalenost = SNadmirou(sirka_stred);
 			for (int i = 0; i < max_pocet_bok_tam; i++)
 			{
 				Tloustka_Bok[i] = 0.0;
@@ -472,8 +472,8 @@ namespace VeltaLia
 				if (Tloustka_Bok_Tam[i] <= 0)
 					break;
 				Tloustka_Bok[i] = Tloustka_Bok_Tam[i];
-				polknuti = polknuti + 2 * (SNadmirou(Tloustka_Bok_Tam[i]) + rezsp);
-				sirka_prav = polknuti - 2
+				vzdalenost = vzdalenost + 2 * (SNadmirou(Tloustka_Bok_Tam[i]) + rezsp);
+				sirka_prav = vzdalenost - 2
 					* koef_obliny_bok
 					* Tloustka_Bok_Tam[i];
 				// deska boku v plne delce
@@ -566,7 +566,7 @@ namespace VeltaLia
 				rezsp = RenderRSZ(sirka_stred);
 			else
 				rezsp = rezna_spara_zpet;
-			double radius, sirka, radius1, polknuti, polknuti_sirka, delka_kracena;
+			double radius, sirka, radius1, vzdalenost, sirka_prizmy, delka_kracena;
 			double[] Tloustka_Bok = new double[4];
 			double[] Sirka_Bok = new double[4];
 			double[] Delka_Bok = new double[4];
@@ -576,8 +576,8 @@ namespace VeltaLia
 			int PocetDesek = 0;
 			if (this.min_delka_bok > this.delka) // neexistuji boky
 				return PocetDesek;
-			polknuti_sirka = SNadmirou(sirka_stred);
-			polknuti = pocet_desek_stred * SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * rezsp;
+			sirka_prizmy = SNadmirou(sirka_stred);
+			vzdalenost = pocet_desek_stred * SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * rezsp;
 			for (int i = 0; i < max_pocet_bok_zpet; i++)
 			{
 				Tloustka_Bok[i] = 0.0;
@@ -586,14 +586,14 @@ namespace VeltaLia
 				if (Tloustka_Bok_Zpet[i] <= 0)
 					break;
 				Tloustka_Bok[i] = Tloustka_Bok_Zpet[i];
-				polknuti = polknuti + 2 * (SNadmirou(Tloustka_Bok_Zpet[i]) + rezsp);
-				radius1 = polknuti - 2
+				vzdalenost = vzdalenost + 2 * (SNadmirou(Tloustka_Bok_Zpet[i]) + rezsp);
+				radius1 = vzdalenost - 2
 					* this.koef_obliny_bok
 					* Tloustka_Bok_Zpet[i];
 				if (100.0 * Math.Pow((double) cep[index], 2) - Math.Pow(radius1, 2) > 0)
 				{
 					radius = Math.Sqrt(100 * Math.Pow((double) cep[index], 2) - Math.Pow(radius1, 2));
-					radius = Math.Min(radius, polknuti_sirka);
+					radius = Math.Min(radius, sirka_prizmy);
 					sirka = this.VhodnaSirkaBok(radius);
 					if (sirka > 0.0)
 					{
@@ -612,7 +612,7 @@ namespace VeltaLia
 						if ((100.0 * Math.Pow(radius, 2) - Math.Pow(radius1, 2)) > 0)
 						{
 							radius = Math.Sqrt(100.0 * Math.Pow(radius, 2) - Math.Pow(radius1, 2));
-							radius = Math.Min(radius, polknuti_sirka);
+							radius = Math.Min(radius, sirka_prizmy);
 							sirka = this.VhodnaSirkaBok(radius);
 							if ((sirka > 0.0) && ((sirka * delka_kracena) >= (Sirka_Bok[i] * Delka_Bok[i])))
 							{
@@ -668,9 +668,9 @@ namespace VeltaLia
 		private double PilinyTam(double distance, int index)
 		{
 			double rezsp;
-			int poleZprizmoval_indexcep = cep.Count - 1;
+			int index_max_cepu = cep.Count - 1;
 			if (bTabRST)
-				rezsp = RenderRST((double) cep[poleZprizmoval_indexcep]);
+				rezsp = RenderRST((double) cep[index_max_cepu]);
 			else
 				rezsp = rezna_spara_tam;
 			double objem, polomer2, polomer, objem1, pom;
@@ -760,9 +760,9 @@ namespace VeltaLia
 		private double Piliny(int pocet_desek_stred, vystup_prizma v, int index)
 		{
 			double rezsp;
-			int poleZprizmoval_indexcep = cep.Count - 1;
+			int index_max_cepu = cep.Count - 1;
 			if (bTabRST)
-				rezsp = RenderRST((double) cep[poleZprizmoval_indexcep]);
+				rezsp = RenderRST((double) cep[index_max_cepu]);
 			else
 				rezsp = rezna_spara_tam;
 			double rezsp_zpet;
@@ -776,32 +776,32 @@ namespace VeltaLia
 			delka_bok_zpet = (double[]) v.delka_bok_zpet[index];
 			double[] sirka_bok_zpet = new double[4];
 			sirka_bok_zpet = (double[]) v.sirka_bok_zpet[index];
-			double polknuti_sirka = SNadmirou(sirka_stred);
+			double sirka_prizmy = SNadmirou(sirka_stred);
 			double pom = 0;
-			pom += 2 * PilinyTam(polknuti_sirka, index);
-			double polknuti = polknuti_sirka;
+			pom += 2 * PilinyTam(sirka_prizmy, index);
+			double vzdalenost = sirka_prizmy;
 			for (int i = 0; i < max_pocet_bok_tam; i++) // BokTam
 			{
 				if (tloustka_bok_tam[i] <= 0)
 					break;
-				polknuti = polknuti + 2 * (this.SNadmirou(tloustka_bok_tam[i]) + rezsp);
-				pom += 2 * PilinyTam(polknuti, index);
+				vzdalenost = vzdalenost + 2 * (this.SNadmirou(tloustka_bok_tam[i]) + rezsp);
+				pom += 2 * PilinyTam(vzdalenost, index);
 				pom += 4 * this.SNadmirou(tloustka_bok_tam[i])
 					* delka_bok_tam[i] * rezna_spara_omitani
 					* (Math.Pow(10, -6));
 			}
-			pom += (pocet_desek_stred + 1) * rezsp_zpet * delka * polknuti_sirka
+			pom += (pocet_desek_stred + 1) * rezsp_zpet * delka * sirka_prizmy
 				* (Math.Pow(10, -6));
-			polknuti = pocet_desek_stred * this.SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * rezsp_zpet;
+			vzdalenost = pocet_desek_stred * this.SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * rezsp_zpet;
 			for (int i = 0; i < max_pocet_bok_zpet; i++) // BokZpet
 			{
 				if (tloustka_bok_zpet[i] <= 0)
 					break;
-				polknuti =
-					polknuti + 2 * (this.SNadmirou(tloustka_bok_zpet[i]) + rezsp_zpet);
+				vzdalenost =
+					vzdalenost + 2 * (this.SNadmirou(tloustka_bok_zpet[i]) + rezsp_zpet);
 				pom +=
-					2 * PilinyZpet(polknuti, polknuti_sirka, index);
-				if (sirka_bok_zpet[i] < polknuti_sirka)
+					2 * PilinyZpet(vzdalenost, sirka_prizmy, index);
+				if (sirka_bok_zpet[i] < sirka_prizmy)
 				{
 					pom += 4 * this.SNadmirou(tloustka_bok_zpet[i])
 						* delka_bok_zpet[i] * rezna_spara_omitani

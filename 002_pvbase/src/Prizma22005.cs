@@ -300,8 +300,8 @@ namespace VeltaLia
             sr = new double[4];
             dl = new double[4];
 
-            int oo = 0;
-            if (min_delka_bok > delka) { return oo; } //kontrola minimalni delky boku
+            int pocet_boku = 0;
+            if (min_delka_bok > delka) { return pocet_boku; } //kontrola minimalni delky boku
             mezisouc =  SNadmirou(v.sirka_stred) + SNadmirou(v.sirka_stred2) + v.rezna_spara_tam;
             for (int i = 0; i < max_pocet_bok_tam; i++)
             {
@@ -342,7 +342,7 @@ namespace VeltaLia
                         min_delka += fragment_delka_bok;
                     } while (min_delka < v.delka);
                 }
-                if(sirka_Bokx[i] > 0) oo++;
+                if(sirka_Bokx[i] > 0) pocet_boku++;
             }
             for (int i = 0; i < 4; i++)
             {
@@ -350,7 +350,7 @@ namespace VeltaLia
                 sr[i] = sirka_Bokx[i];
                 dl[i] = delka_Bokx[i];
             }
-            return oo;
+            return pocet_boku;
         }
         //_______________________________________________________________________________________________
         private double VytezBokTam(vystup_prizma2 v, int index)
@@ -395,8 +395,8 @@ namespace VeltaLia
             sr2 = new double[4];
             dl2 = new double[4];
 
-            int oo = 0;//pocet boku zpet
-            int mm = 0;//pocet boku zpet
+            int pocet_boku = 0;//pocet boku zpet
+            int pocet_boku2 = 0;//pocet boku zpet
             if (min_delka_bok > delka) return; //kontrola minimalni delky boku
 
             double tloustka_celkem_prizma = pocet_desek_stred * SNadmirou(tloustka_stred) + (pocet_desek_stred - 1) * v.rezna_spara_zpet;
@@ -460,8 +460,8 @@ namespace VeltaLia
                     }
                 }
 
-                if (sirka_Bokx[i] > 0) oo++;
-                if (sirka_Bokx2[i] > 0) mm++;
+                if (sirka_Bokx[i] > 0) pocet_boku++;
+                if (sirka_Bokx2[i] > 0) pocet_boku2++;
             }
             
             for (int i = 0; i < 4; i++)
