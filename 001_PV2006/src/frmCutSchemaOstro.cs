@@ -911,12 +911,9 @@ namespace PV2004
 			text += senina;
 
 			int pocet_bool = 0;
-			double[] tlouststy_celkem = new double[4];
-			tlouststy_celkem = (double[])vystupostro.tloustka_bok_tam[AktualniIndexCepu];
-			double[] sirky_celkem = new double[4];
-			sirky_celkem = (double[])vystupostro.sirka_bok_tam[AktualniIndexCepu];
-			double[] delky_celkem = new double[4];
-			delky_celkem = (double[])vystupostro.delka_bok_tam[AktualniIndexCepu];
+			double[] tlouststy_celkem = (double[])vystupostro.tloustka_bok_tam[AktualniIndexCepu];
+			double[] sirky_celkem = (double[])vystupostro.sirka_bok_tam[AktualniIndexCepu];
+			double[] delky_celkem = (double[])vystupostro.delka_bok_tam[AktualniIndexCepu];
 			for (int i = 0; i < 4; i++) 
 			{
 				if (sirky_celkem[i] > 0) pocet_bool++;
@@ -1073,12 +1070,9 @@ namespace PV2004
 			dc.DrawString(senina, tiskfont, BlackBrush, 200, radek);
 
 			int pocet_bool = 0;
-			double[] tlouststy_celkem = new double[4];
-			tlouststy_celkem = (double[])vystupostro.tloustka_bok_tam[AktualniIndexCepu];
-			double[] sirky_celkem = new double[4];
-			sirky_celkem = (double[])vystupostro.sirka_bok_tam[AktualniIndexCepu];
-			double[] delky_celkem = new double[4];
-			delky_celkem = (double[])vystupostro.delka_bok_tam[AktualniIndexCepu];
+			double[] tlouststy_celkem = (double[])vystupostro.tloustka_bok_tam[AktualniIndexCepu];
+			double[] sirky_celkem = (double[])vystupostro.sirka_bok_tam[AktualniIndexCepu];
+			double[] delky_celkem = (double[])vystupostro.delka_bok_tam[AktualniIndexCepu];
 			for (int i = 0; i < 4; i++) 
 			{
 				if (sirky_celkem[i] > 0) pocet_bool++;

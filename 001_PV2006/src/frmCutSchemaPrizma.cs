@@ -499,12 +499,9 @@ namespace PV2004
             text += sdata;
             //----------------------------------------------------------------
             int tam_pocet = 0;
-            double[] t1 = new double[4];
-            t1 = (double[])vystupprizma.tloustka_bok_tam[AktualniIndexCepu];
-            double[] s1 = new double[4];
-            s1 = (double[])vystupprizma.sirka_bok_tam[AktualniIndexCepu];
-            double[] d1 = new double[4];
-            d1 = (double[])vystupprizma.delka_bok_tam[AktualniIndexCepu];
+            double[] t1 = (double[])vystupprizma.tloustka_bok_tam[AktualniIndexCepu];
+            double[] s1 = (double[])vystupprizma.sirka_bok_tam[AktualniIndexCepu];
+            double[] d1 = (double[])vystupprizma.delka_bok_tam[AktualniIndexCepu];
             int i;
             for (i = 0; i < 4; i++)
             {
@@ -512,12 +509,9 @@ namespace PV2004
             }
 
             int zpet_pocet = 0;
-            double[] t2 = new double[4];
-            t2 = (double[])vystupprizma.tloustka_bok_zpet[AktualniIndexCepu];
-            double[] s2 = new double[4];
-            s2 = (double[])vystupprizma.sirka_bok_zpet[AktualniIndexCepu];
-            double[] d2 = new double[4];
-            d2 = (double[])vystupprizma.delka_bok_zpet[AktualniIndexCepu];
+            double[] t2 = (double[])vystupprizma.tloustka_bok_zpet[AktualniIndexCepu];
+            double[] s2 = (double[])vystupprizma.sirka_bok_zpet[AktualniIndexCepu];
+            double[] d2 = (double[])vystupprizma.delka_bok_zpet[AktualniIndexCepu];
             for (i = 0; i < 4; i++)
             {
                 if (s2[i] > 0) zpet_pocet++;
@@ -639,12 +633,9 @@ namespace PV2004
             dc.DrawString(sdata, Fnt1, textBrush, Xoff, Y);
             //----------------------------------------------------------------
             int tam_pocet = 0;
-            double[] t1 = new double[4];
-            t1 = (double[])vystupprizma.tloustka_bok_tam[AktualniIndexCepu];
-            double[] s1 = new double[4];
-            s1 = (double[])vystupprizma.sirka_bok_tam[AktualniIndexCepu];
-            double[] d1 = new double[4];
-            d1 = (double[])vystupprizma.delka_bok_tam[AktualniIndexCepu];
+            double[] t1 = (double[])vystupprizma.tloustka_bok_tam[AktualniIndexCepu];
+            double[] s1 = (double[])vystupprizma.sirka_bok_tam[AktualniIndexCepu];
+            double[] d1 = (double[])vystupprizma.delka_bok_tam[AktualniIndexCepu];
             int i;
             for (i = 0; i < 4; i++)
             {
@@ -652,12 +643,9 @@ namespace PV2004
             }
 
             int zpet_pocet = 0;
-            double[] t2 = new double[4];
-            t2 = (double[])vystupprizma.tloustka_bok_zpet[AktualniIndexCepu];
-            double[] s2 = new double[4];
-            s2 = (double[])vystupprizma.sirka_bok_zpet[AktualniIndexCepu];
-            double[] d2 = new double[4];
-            d2 = (double[])vystupprizma.delka_bok_zpet[AktualniIndexCepu];
+            double[] t2 = (double[])vystupprizma.tloustka_bok_zpet[AktualniIndexCepu];
+            double[] s2 = (double[])vystupprizma.sirka_bok_zpet[AktualniIndexCepu];
+            double[] d2 = (double[])vystupprizma.delka_bok_zpet[AktualniIndexCepu];
             for (i = 0; i < 4; i++)
             {
                 if (s2[i] > 0) zpet_pocet++;

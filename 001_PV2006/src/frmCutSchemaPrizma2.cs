@@ -590,22 +590,17 @@ namespace PV2004
             int PocetBedenTAM = 0;
 			double[] st1= new double[4];
             st1 = (double[])vystupprizma2.tloustka_bok_tam[AktualniIndexCepu];
-            double[] st2 = new double[4];
-            st2 = (double[])vystupprizma2.sirka_bok_tam[AktualniIndexCepu];
-            double[] dl1 = new double[4];
-            dl1 = (double[])vystupprizma2.delka_bok_tam[AktualniIndexCepu];
+            double[] st2 = (double[])vystupprizma2.sirka_bok_tam[AktualniIndexCepu];
+            double[] dl1 = (double[])vystupprizma2.delka_bok_tam[AktualniIndexCepu];
 			for (int i=0; i<4; i++)
 			{
 				if (st2[i]>0) PocetBedenTAM++;
 			}
             // COUNT BOK ZPET
 			int PocetBedenZPET = 0;
-            double[] st3 = new double[4];
-            st3 = (double[])vystupprizma2.tloustka_bok_zpet[AktualniIndexCepu];
-            double[] st4 = new double[4];
-            st4 = (double[])vystupprizma2.sirka_bok_zpet[AktualniIndexCepu];
-            double[] dl2 = new double[4];
-            dl2 = (double[])vystupprizma2.delka_bok_zpet[AktualniIndexCepu];
+            double[] st3 = (double[])vystupprizma2.tloustka_bok_zpet[AktualniIndexCepu];
+            double[] st4 = (double[])vystupprizma2.sirka_bok_zpet[AktualniIndexCepu];
+            double[] dl2 = (double[])vystupprizma2.delka_bok_zpet[AktualniIndexCepu];
 			for (int i=0; i<4; i++)
 			{
 				if (st4[i]>0) PocetBedenZPET++;
@@ -632,12 +627,9 @@ namespace PV2004
 			// BOK ZPET 2
             // COUNT
 			int PocetBedenZPET2 = 0;
-            double[] st5 = new double[4];
-            st5 = (double[])vystupprizma2.tloustka_bok_zpet2[AktualniIndexCepu];
-            double[] st6 = new double[4];
-            st6 = (double[])vystupprizma2.sirka_bok_zpet2[AktualniIndexCepu];
-            double[] dl3 = new double[4];
-            dl3 = (double[])vystupprizma2.delka_bok_zpet2[AktualniIndexCepu];
+            double[] st5 = (double[])vystupprizma2.tloustka_bok_zpet2[AktualniIndexCepu];
+            double[] st6 = (double[])vystupprizma2.sirka_bok_zpet2[AktualniIndexCepu];
+            double[] dl3 = (double[])vystupprizma2.delka_bok_zpet2[AktualniIndexCepu];
 			for (int i=0; i<4; i++)
 			{
 				if (st6[i]>0) PocetBedenZPET2++;
@@ -756,24 +748,18 @@ namespace PV2004
 
             // COUNT BOK TAM
             int PocetBedenTAM = 0;
-            double[] st1 = new double[4];
-            st1 = (double[])vystupprizma2.tloustka_bok_tam[AktualniIndexCepu];
-            double[] st2 = new double[4];
-            st2 = (double[])vystupprizma2.sirka_bok_tam[AktualniIndexCepu];
-            double[] dl1 = new double[4];
-            dl1 = (double[])vystupprizma2.delka_bok_tam[AktualniIndexCepu];
+            double[] st1 = (double[])vystupprizma2.tloustka_bok_tam[AktualniIndexCepu];
+            double[] st2 = (double[])vystupprizma2.sirka_bok_tam[AktualniIndexCepu];
+            double[] dl1 = (double[])vystupprizma2.delka_bok_tam[AktualniIndexCepu];
             for (int i = 0; i < 4; i++)
             {
                 if (st2[i] > 0) PocetBedenTAM++;
             }
             // COUNT BOK ZPET
             int PocetBedenZPET = 0;
-            double[] st3 = new double[4];
-            st3 = (double[])vystupprizma2.tloustka_bok_zpet[AktualniIndexCepu];
-            double[] st4 = new double[4];
-            st4 = (double[])vystupprizma2.sirka_bok_zpet[AktualniIndexCepu];
-            double[] dl2 = new double[4];
-            dl2 = (double[])vystupprizma2.delka_bok_zpet[AktualniIndexCepu];
+            double[] st3 = (double[])vystupprizma2.tloustka_bok_zpet[AktualniIndexCepu];
+            double[] st4 = (double[])vystupprizma2.sirka_bok_zpet[AktualniIndexCepu];
+            double[] dl2 = (double[])vystupprizma2.delka_bok_zpet[AktualniIndexCepu];
             for (int i = 0; i < 4; i++)
             {
                 if (st4[i] > 0) PocetBedenZPET++;
@@ -799,12 +785,9 @@ namespace PV2004
 			// BOK ZPET 2
             // COUNT
 			int PocetBedenZPET2 = 0;
-            double[] st5 = new double[4];
-            st5 = (double[])vystupprizma2.tloustka_bok_zpet2[AktualniIndexCepu];
-            double[] st6 = new double[4];
-            st6 = (double[])vystupprizma2.sirka_bok_zpet2[AktualniIndexCepu];
-            double[] dl3 = new double[4];
-            dl3 = (double[])vystupprizma2.delka_bok_zpet2[AktualniIndexCepu];
+            double[] st5 = (double[])vystupprizma2.tloustka_bok_zpet2[AktualniIndexCepu];
+            double[] st6 = (double[])vystupprizma2.sirka_bok_zpet2[AktualniIndexCepu];
+            double[] dl3 = (double[])vystupprizma2.delka_bok_zpet2[AktualniIndexCepu];
 			for (int i=0; i<4; i++)
 			{
 				if (st6[i]>0) PocetBedenZPET2++;

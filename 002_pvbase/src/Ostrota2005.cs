@@ -534,10 +534,8 @@ namespace VeltaLia
 		double NadmerkyBokTam(vystup_ostro v, int index)
 		{
 			double nadmerky = 0;
-			double[] delka_bok_tam = new double[4];
-			delka_bok_tam = (double[])v.delka_bok_tam[index];
-			double[] sirka_bok_tam = new double[4];
-			sirka_bok_tam = (double[])v.sirka_bok_tam[index];
+			double[] delka_bok_tam = (double[])v.delka_bok_tam[index];
+			double[] sirka_bok_tam = (double[])v.sirka_bok_tam[index];
 			for (int i = 0; i < 4; i++)
 			{
 				if (sirka_bok_tam[i] > 0)

@@ -650,8 +650,7 @@ namespace VeltaLia
 			double[] L = new double[4]; //bude pocitat pouze s realnymi boky TAM
 			L = (double[])v.delka_bok_tam[index];
 
-			double[] B = new double[4];
-			B = (double[])v.sirka_bok_tam[index];
+			double[] B = (double[])v.sirka_bok_tam[index];
 
 
 			for(int r=0; r<4;r++)

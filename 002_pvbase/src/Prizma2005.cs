@@ -770,12 +770,9 @@ namespace VeltaLia
 				rezsp_zpet = RenderRSZ(sirka_stred);
 			else
 				rezsp_zpet = rezna_spara_zpet;
-			double[] delka_bok_tam = new double[4];
-			delka_bok_tam = (double[]) v.delka_bok_tam[index];
-			double[] delka_bok_zpet = new double[4];
-			delka_bok_zpet = (double[]) v.delka_bok_zpet[index];
-			double[] sirka_bok_zpet = new double[4];
-			sirka_bok_zpet = (double[]) v.sirka_bok_zpet[index];
+			double[] delka_bok_tam = (double[]) v.delka_bok_tam[index];
+			double[] delka_bok_zpet = (double[]) v.delka_bok_zpet[index];
+			double[] sirka_bok_zpet = (double[]) v.sirka_bok_zpet[index];
 			double sirka_prizmy = SNadmirou(sirka_stred);
 			double pom = 0;
 			pom += 2 * PilinyTam(sirka_prizmy, index);
@@ -837,10 +834,8 @@ namespace VeltaLia
 		private double NadmerkyBokTam(vystup_prizma v, int index)
 		{
 			double pom = 0;
-			double[] delka_bok_tam = new double[4];
-			delka_bok_tam = (double[]) v.delka_bok_tam[index];
-			double[] sirka_bok_tam = new double[4];
-			sirka_bok_tam = (double[]) v.sirka_bok_tam[index];
+			double[] delka_bok_tam = (double[]) v.delka_bok_tam[index];
+			double[] sirka_bok_tam = (double[]) v.sirka_bok_tam[index];
 			for (int i = 0; i < 4; i++)
 			{
 				if (sirka_bok_tam[i] > 0)
@@ -869,10 +864,8 @@ namespace VeltaLia
 		private double NadmerkyBokZpet(int pocet_desek_stred, vystup_prizma v, int index)
 		{
 			double pom = 0;
-			double[] delka_bok_zpet = new double[4];
-			delka_bok_zpet = (double[]) v.delka_bok_zpet[index];
-			double[] sirka_bok_zpet = new double[4];
-			sirka_bok_zpet = (double[]) v.sirka_bok_zpet[index];
+			double[] delka_bok_zpet = (double[]) v.delka_bok_zpet[index];
+			double[] sirka_bok_zpet = (double[]) v.sirka_bok_zpet[index];
 			for (int i = 0; i < 4; i++)
 			{
 				if (sirka_bok_zpet[i] > 0)

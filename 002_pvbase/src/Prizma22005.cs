@@ -554,16 +554,13 @@ namespace VeltaLia
             double distance = SNadmirou(sirka_stred) + SNadmirou(sirka_stred2) + v.rezna_spara_tam;
             double x = 0;
 
-            double[] delka_bok_tam = new double[4];
-            delka_bok_tam = (double[])v.delka_bok_tam[index];//vykrajeni kratkych boku
+            double[] delka_bok_tam = (double[])v.delka_bok_tam[index];//vykrajeni kratkych boku
             double[] delka_bok_zpet = new double[4]; 
             delka_bok_zpet = (double[])v.delka_bok_zpet[index];
 		    
-            double[] sirka_bok_zpet = new double[4];
-            sirka_bok_zpet = (double[])v.sirka_bok_zpet[index];//vytahnuti boku
+            double[] sirka_bok_zpet = (double[])v.sirka_bok_zpet[index];//vytahnuti boku
 
-            double[] tloustka_bok_tam = new double[4];
-            tloustka_bok_tam = (double[])v.tloustka_bok_tam[index];//vypocet cisteho vytezku
+            double[] tloustka_bok_tam = (double[])v.tloustka_bok_tam[index];//vypocet cisteho vytezku
 
             // piliny z prvni prizmy tam
             x += 2 * PilinyTam(distance, v, index);

@@ -231,12 +231,9 @@ namespace VeltaLia
 			tw.WriteElementString("m3", string.Format("{0:0.000000}", mnozstvi));
 			tw.WriteElementString("vytez", string.Format("{0:0.00}", 100 * (double)v.vytez_bok[i]));
 			tw.WriteEndElement();
-			double[] tloustka_bok_tam = new double[4];
-			tloustka_bok_tam = (double[])v.tloustka_bok_tam[i];
-			double[] sirka_bok_tam = new double[4];
-			sirka_bok_tam = (double[])v.sirka_bok_tam[i];
-			double[] delka_bok_tam = new double[4];
-			delka_bok_tam = (double[])v.delka_bok_tam[i];
+			double[] tloustka_bok_tam = (double[])v.tloustka_bok_tam[i];
+			double[] sirka_bok_tam = (double[])v.sirka_bok_tam[i];
+			double[] delka_bok_tam = (double[])v.delka_bok_tam[i];
 			if (sirka_bok_tam[0] > 0.0)
 			    {
 				tw.WriteStartElement("bokTAM");
@@ -258,12 +255,9 @@ namespace VeltaLia
 				tw.WriteEndElement();
 				}
 			
-			double[] tloustka_bok_zpet = new double[4];
-			tloustka_bok_zpet = (double[])v.tloustka_bok_zpet[i];
-			double[] sirka_bok_zpet = new double[4];
-			sirka_bok_zpet = (double[])v.sirka_bok_zpet[i];
-			double[] delka_bok_zpet = new double[4];
-			delka_bok_zpet = (double[])v.delka_bok_zpet[i];
+			double[] tloustka_bok_zpet = (double[])v.tloustka_bok_zpet[i];
+			double[] sirka_bok_zpet = (double[])v.sirka_bok_zpet[i];
+			double[] delka_bok_zpet = (double[])v.delka_bok_zpet[i];
 			if (sirka_bok_zpet[0] > 0.0)
 			    {
 				tw.WriteStartElement("bokZPET");
@@ -532,12 +526,9 @@ namespace VeltaLia
 			tw.WriteElementString("m3", string.Format("{0:0.000000}", mnozstvi));
 			tw.WriteElementString("vytez", string.Format("{0:0.00}", 100 * (double)v.vytez_bok[i]));
 			tw.WriteEndElement();
-			double[] tloustka_bok_tam = new double[4];
-			tloustka_bok_tam = (double[])v.tloustka_bok_tam[i];
-			double[] sirka_bok_tam = new double[4];
-			sirka_bok_tam = (double[])v.sirka_bok_tam[i];
-			double[] delka_bok_tam = new double[4];
-			delka_bok_tam = (double[])v.delka_bok_tam[i];
+			double[] tloustka_bok_tam = (double[])v.tloustka_bok_tam[i];
+			double[] sirka_bok_tam = (double[])v.sirka_bok_tam[i];
+			double[] delka_bok_tam = (double[])v.delka_bok_tam[i];
 
 			if (sirka_bok_tam[0] > 0.0)
 			    {
@@ -560,18 +551,12 @@ namespace VeltaLia
 				tw.WriteEndElement();
 				}
 	
-			double[] tloustka_bok_zpet = new double[4];
-			tloustka_bok_zpet = (double[])v.tloustka_bok_zpet[i];
-			double[] sirka_bok_zpet = new double[4];
-			sirka_bok_zpet = (double[])v.sirka_bok_zpet[i];
-			double[] delka_bok_zpet = new double[4];
-			delka_bok_zpet = (double[])v.delka_bok_zpet[i];
-			double[] tloustka_bok_zpet2 = new double[4];
-			tloustka_bok_zpet2 = (double[])v.tloustka_bok_zpet2[i];
-			double[] sirka_bok_zpet2 = new double[4];
-			sirka_bok_zpet2 = (double[])v.sirka_bok_zpet2[i];
-			double[] delka_bok_zpet2 = new double[4];
-			delka_bok_zpet2 = (double[])v.delka_bok_zpet2[i];
+			double[] tloustka_bok_zpet = (double[])v.tloustka_bok_zpet[i];
+			double[] sirka_bok_zpet = (double[])v.sirka_bok_zpet[i];
+			double[] delka_bok_zpet = (double[])v.delka_bok_zpet[i];
+			double[] tloustka_bok_zpet2 = (double[])v.tloustka_bok_zpet2[i];
+			double[] sirka_bok_zpet2 = (double[])v.sirka_bok_zpet2[i];
+			double[] delka_bok_zpet2 = (double[])v.delka_bok_zpet2[i];
 
 			if (sirka_bok_zpet[0] > 0.0 || sirka_bok_zpet2[0] > 0.0)
 			    {
@@ -841,12 +826,9 @@ namespace VeltaLia
 			tw.WriteElementString("m3", string.Format("{0:0.000000}", mnozstvi));
 			tw.WriteElementString("vytez", string.Format("{0:0.00}", 100 * (double)v.vytez_bok[i]));
 			tw.WriteEndElement();
-			double[] tloustka_bok_tam = new double[4];
-			tloustka_bok_tam = (double[])v.tloustka_bok_tam[i];
-			double[] sirka_bok_tam = new double[4];
-			sirka_bok_tam = (double[])v.sirka_bok_tam[i];
-			double[] delka_bok_tam = new double[4];
-			delka_bok_tam = (double[])v.delka_bok_tam[i];
+			double[] tloustka_bok_tam = (double[])v.tloustka_bok_tam[i];
+			double[] sirka_bok_tam = (double[])v.sirka_bok_tam[i];
+			double[] delka_bok_tam = (double[])v.delka_bok_tam[i];
 
 			if (sirka_bok_tam[0] > 0.0)
 			    {
@@ -1105,12 +1087,9 @@ namespace VeltaLia
 			tw.WriteElementString("m3", string.Format("{0:0.000000}", mnozstvi));
 			tw.WriteElementString("vytez", string.Format("{0:0.00}", 100 * (double)v.vytez_bok[i]));
 			tw.WriteEndElement();
-			double[] tloustka_bok_tam = new double[4];
-			tloustka_bok_tam = (double[])v.tloustka_bok_tam[i];
-			double[] sirka_bok_tam = new double[4];
-			sirka_bok_tam = (double[])v.sirka_bok_tam[i];
-			double[] delka_bok_tam = new double[4];
-			delka_bok_tam = (double[])v.delka_bok_tam[i];
+			double[] tloustka_bok_tam = (double[])v.tloustka_bok_tam[i];
+			double[] sirka_bok_tam = (double[])v.sirka_bok_tam[i];
+			double[] delka_bok_tam = (double[])v.delka_bok_tam[i];
 
 			if (sirka_bok_tam[0] > 0.0)
 			    {
@@ -1380,12 +1359,9 @@ namespace VeltaLia
 			tw.WriteElementString("m3", string.Format("{0:0.000000}", mnozstvi));
 			tw.WriteElementString("vytez", string.Format("{0:0.00}", 100 * (double)v.vytez_bok[i]));
 			tw.WriteEndElement();
-			double[] tloustka_bok_tam = new double[4];
-			tloustka_bok_tam = (double[])v.tloustka_bok_tam[i];
-			double[] sirka_bok_tam = new double[4];
-			sirka_bok_tam = (double[])v.sirka_bok_tam[i];
-			double[] delka_bok_tam = new double[4];
-			delka_bok_tam = (double[])v.delka_bok_tam[i];
+			double[] tloustka_bok_tam = (double[])v.tloustka_bok_tam[i];
+			double[] sirka_bok_tam = (double[])v.sirka_bok_tam[i];
+			double[] delka_bok_tam = (double[])v.delka_bok_tam[i];
 
 			if (sirka_bok_tam[0] > 0.0)
 			    {
