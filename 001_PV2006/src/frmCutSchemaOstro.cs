@@ -556,7 +556,7 @@ namespace PV2004
 			{
                 objem_cepu = objem_suroviny * (double)vystupostro.procentocep[i];
                 pocetKsCepSkup = objem_cepu / (double)vystupostro.objem_vyrezu[i];
-				pocetKsDeskySkup = pocetKsDeskySkup + (pocetKsCepSkup * (double)vystupostro.pocet_desek_stred);
+				pocetKsDeskySkup = pocetKsDeskySkup + (pocetKsCepSkup * vystupostro.pocet_desek_stred);
 			}
 
 			text += "\n";
@@ -780,7 +780,7 @@ namespace PV2004
 			{
                 objem_cepu = objem_suroviny * (double)vystupostro.procentocep[i];
                 pocetKsCepSkup = objem_cepu / (double)vystupostro.objem_vyrezu[i];
-				pocetKsDeskySkup = pocetKsDeskySkup + (pocetKsCepSkup * (double)vystupostro.pocet_desek_stred);
+				pocetKsDeskySkup = pocetKsDeskySkup + (pocetKsCepSkup * vystupostro.pocet_desek_stred);
 			}
 
 			radek = radek + odskok2;
@@ -813,7 +813,7 @@ namespace PV2004
 			
 			text += "\n";
 			text += "délka výřezu:\t\t\t";
-			jednocep = (double)vystupostro.delka; 
+			jednocep = vystupostro.delka; 
 			senina = String.Format("{0:0.0} m", jednocep); 
 			text += senina;
 
@@ -834,13 +834,13 @@ namespace PV2004
 
 			text += "\n\n";
 			text += "tloušťka řeziva střed:\t\t";
-			jednocep = (double)vystupostro.tloustka_stred;
+			jednocep = vystupostro.tloustka_stred;
 			senina = String.Format("{0:0} mm", jednocep); 
 			text += senina;
 			
 			text += "\n";
 			text += "nejmenší šířka řeziva střed:\t";
-			jednocep = (double)vystupostro.min_sirka_stred;
+			jednocep = vystupostro.min_sirka_stred;
 			senina = String.Format("{0:0} mm", jednocep); 
 			text += senina;
 
@@ -964,7 +964,7 @@ namespace PV2004
 			radek = radek + odskok2;
 			
 			dc.DrawString("délka výřezu:", tiskfont, BlackBrush, 0 ,radek);
-			jednocep = (double)vystupostro.delka; 
+			jednocep = vystupostro.delka; 
 			senina = String.Format("{0:0.0} m", jednocep); 
 			dc.DrawString(senina, tiskfont, BlackBrush, 200, radek);
 			radek = radek + odskok1;
@@ -987,13 +987,13 @@ namespace PV2004
 
 
 			dc.DrawString("tloušťka řeziva střed:", tiskfont, BlackBrush, 0 , radek);
-			jednocep = (double)vystupostro.tloustka_stred;
+			jednocep = vystupostro.tloustka_stred;
 			senina = String.Format("{0:0} mm", jednocep); 
 			dc.DrawString(senina, tiskfont, BlackBrush, 200, radek);
 			radek = radek + odskok2;
 			
 			dc.DrawString("nejmenší šířka řeziva střed:", tiskfont, BlackBrush, 0 , radek);
-			jednocep = (double)vystupostro.min_sirka_stred;
+			jednocep = vystupostro.min_sirka_stred;
 			senina = String.Format("{0:0} mm", jednocep); 
 			dc.DrawString(senina, tiskfont, BlackBrush, 200, radek);
 
@@ -1130,7 +1130,7 @@ namespace PV2004
 			double spara = vystupostro.rezna_spara_tam;
 			double dlouzka = vystupostro.delka;
 			double otoceni = zona / 2;
-			w = (int)this.Sx - pixel(otoceni);
+			w = Sx - pixel(otoceni);
 			Rectangle tempbok = new Rectangle(w, 0, 0, 0);
 			
 			//ZAKRESLENÍ DESEK
@@ -1140,7 +1140,7 @@ namespace PV2004
 				sirka_temp = SNadmirou(sirky_celkem[j]);
 
 				w = w - pixel(tloust_temp + spara);
-				y = (int)this.Sy- pixel(sirka_temp / 2);
+				y = Sy - pixel(sirka_temp / 2);
 				tempbok.X = w;
 				tempbok.Y = y;
 				tempbok.Width  = pixel(tloust_temp);
@@ -1149,7 +1149,7 @@ namespace PV2004
 				else dc.FillRectangle(WhiteBrush, tempbok);
 				dc.DrawRectangle(BlackPen, tempbok);
 			}
-			w = (int)this.Sx + pixel(otoceni + spara);
+			w = Sx + pixel(otoceni + spara);
 
 			//ZAKRESLENÍ OBĚLÍ
 			SizeF SizeF1 = new SizeF(0.0f, 0.0f);
@@ -1157,7 +1157,7 @@ namespace PV2004
 			{
 				tloust_temp = SNadmirou(tlouststy_celkem[j]);
 				sirka_temp = SNadmirou(sirky_celkem[j]);
-				y = (int)this.Sy - pixel(sirka_temp / 2);
+				y = Sy - pixel(sirka_temp / 2);
 				tempbok.X = w;
 				tempbok.Y = y;
 				tempbok.Width  = pixel(tloust_temp);
@@ -1196,8 +1196,8 @@ namespace PV2004
 		//---------------------------------------------
 		private void ostrodeska(float w, float d, double tloustkaS, double sirkaS, bool zapsat_rozmer)
 		{
-			float Sx = (float)(this.imagesize / 2);
-			float Sy = (float)(this.imagesize / 2);
+			float Sx = this.imagesize / 2;
+			float Sy = this.imagesize / 2;
 			float D  = this.imagesize - 20;
 			PointF[] Points = new PointF[7];
 			PointF[] temp = new PointF[2];
@@ -1290,7 +1290,7 @@ namespace PV2004
 
 			dc.FillRectangle(WhiteBrush, 0, 0, this.imagesize, this.imagesize);
 
-			ratio = ((double)this.imagesize - 20) / ((double)10 * (double)this.VystupOstro.cep[AktualniIndexCepu]);
+			ratio = ((double)this.imagesize - 20) / (10 * (double)this.VystupOstro.cep[AktualniIndexCepu]);
 			ZobrazCep();
 			ostro();
 			WoodBrush.Dispose();

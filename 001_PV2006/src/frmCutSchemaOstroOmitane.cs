@@ -559,7 +559,7 @@ namespace PV2004
 			s += slovo;
 			
 			ArrayList desky = (ArrayList)vystupostroomitane.desky_stred_ostro[AktualniIndexCepu];
-            int SPocet = (int) vystupostroomitane.pocet_desek_stred;
+            int SPocet = vystupostroomitane.pocet_desek_stred;
 
 			s += "\n";
 			slovo =String.Format("šířky řeziva střed ( {0} ks středových desek):",vystupostroomitane.pocet_desek_stred);
@@ -697,7 +697,7 @@ namespace PV2004
 			dc.DrawString(s,textFont1,CernyStetec,200,y);
 			
 			ArrayList desky = (ArrayList)vystupostroomitane.desky_stred_ostro[AktualniIndexCepu];
-            int SPocet = (int) vystupostroomitane.pocet_desek_stred;
+            int SPocet = vystupostroomitane.pocet_desek_stred;
 			y += tab2;
 			s =String.Format("šířky řeziva střed ( {0} ks středových desek):",vystupostroomitane.pocet_desek_stred);
 			dc.DrawString(s,textFont1,CernyStetec,0,y);
@@ -933,7 +933,7 @@ namespace PV2004
 			stringFormat.LineAlignment = StringAlignment.Center;
 			stringFormat.FormatFlags = StringFormatFlags.DirectionVertical; //Set text to VERTICAL!!!
 
-			double Headline = (double) vystupostroomitane.tloustka_stred;
+			double Headline = vystupostroomitane.tloustka_stred;
 			double Topline = (double) desky[SPocet];
 			double Sideline = arr;
 		
@@ -1514,7 +1514,7 @@ namespace PV2004
 			if(saveFileDialog1.ShowDialog()==DialogResult.OK) 
 			{
 				pom = saveFileDialog1.FileName.Replace(@"\",@"\\");
-				System.Xml.XmlTextWriter w = new System.Xml.XmlTextWriter(pom,(Encoding)null);
+				System.Xml.XmlTextWriter w = new System.Xml.XmlTextWriter(pom, null);
 				w.Formatting = System.Xml.Formatting.None;
 				w.WriteStartDocument();
 				PVBasic.WriteOstroOmitaneXml(w, this.vystupostroomitane,this.CenovaVytez, this.variantaocenena);

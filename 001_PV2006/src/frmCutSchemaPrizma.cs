@@ -128,8 +128,8 @@ namespace PV2004
             int pdstred = vystupprizma.pocet_desek_stred;
             if (tam_pocet <= 0) return;
             BlackPen.Width = 2;
-            RPtam = (double)(vystupprizma.rezna_spara_zpet);
-            double prvdelka = (double)(vystupprizma.delka);
+            RPtam = vystupprizma.rezna_spara_zpet;
+            double prvdelka = vystupprizma.delka;
             double mezera;
 
             Snadm = SNadmirou(tlst);
@@ -170,9 +170,9 @@ namespace PV2004
                 format.Alignment = StringAlignment.Center;
                 format.LineAlignment = StringAlignment.Center;
 
-                tloustka = (double)(t[i]);
-                sirka = (double)(s[i]);
-                delka2 = (double)(d[i]);
+                tloustka = t[i];
+                sirka = s[i];
+                delka2 = d[i];
                 text = "";
                 text = string.Format("{0:0} x {1:0} x {2:0.00}", tloustka, sirka, delka2);
 
@@ -237,8 +237,8 @@ namespace PV2004
             if (tam_pocet <= 0) return;
             BStred = SNadmirou(vystupprizma.sirka_stred);
             BlackPen.Width = 2;
-            RPtam = (double)(vystupprizma.rezna_spara_tam);
-            double prvdelka = (double)(vystupprizma.delka);
+            RPtam = vystupprizma.rezna_spara_tam;
+            double prvdelka = vystupprizma.delka;
             double mezera;
 
             mezera = BStred;
@@ -298,9 +298,9 @@ namespace PV2004
                 format.LineAlignment = StringAlignment.Center;
                 format.FormatFlags = StringFormatFlags.DirectionVertical; 
 
-                tloustka = (double)(t[i]);
-                sirka = (double)(s[i]);
-                delka2 = (double)(d[i]);
+                tloustka = t[i];
+                sirka = s[i];
+                delka2 = d[i];
                 text = "";
                 text = string.Format("{0:0} x {1:0} x {2:0.00}", tloustka, sirka, delka2);
 
@@ -329,9 +329,9 @@ namespace PV2004
             int Stred = pixel(stred);
             double tloustka = SNadmirou(vystupprizma.tloustka_stred);
             int Tloustka = pixel(tloustka);
-            double prvdelka = (double)(vystupprizma.delka);
+            double prvdelka = vystupprizma.delka;
             double zpet_rezna_spara;
-            zpet_rezna_spara = (double)(vystupprizma.rezna_spara_zpet);
+            zpet_rezna_spara = vystupprizma.rezna_spara_zpet;
 
             BlackPen.Width = 2;
             int X = Sx - pixel(stred / 2);

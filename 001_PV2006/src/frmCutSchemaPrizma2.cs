@@ -524,7 +524,7 @@ namespace PV2004
             s += sss;
             s += "\n";
             s += "délka výřezu:\t\t\t";
-            ss = (double)vystupprizma2.delka;
+            ss = vystupprizma2.delka;
             sss = string.Format("{0:0.0} m", ss);
             s += sss;
             s += "\n\n";
@@ -683,7 +683,7 @@ namespace PV2004
             dc.DrawString(sss, F1, FB, 200, dy);
             dy += riteky;
             dc.DrawString("délka výřezu:", F1, FB, 0, dy);
-            ss = (double)vystupprizma2.delka;
+            ss = vystupprizma2.delka;
             sss = string.Format("{0:0.0} m", ss);
             dc.DrawString(sss, F1, FB, 200, dy);
             dy += ritekx;

@@ -81,7 +81,7 @@ namespace PV2004 {
             text = text.Replace("\t", "^");
             while (p < text.Length)
             {
-                i = (int)text.IndexOf("^", p);
+                i = text.IndexOf("^", p);
                 if (i < 0)
                 {
                     dc.DrawString(text.Substring(p), pismo, BlackBrush, SX, SY);

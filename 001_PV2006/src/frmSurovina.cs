@@ -733,7 +733,7 @@ namespace PV2004
 		{
 			//Nástroj pro výpočet objemů jednoduchých výřezů ze středních poloměrů
 			ObjemyVyrezu f=new ObjemyVyrezu();
-			f.Owner=(Form)this;
+			f.Owner= this;
 			f.TopMost=true;
 			if (txtOdCepu.Text.Trim().Length>0)
 				f.ZapisCep(txtOdCepu.Text.Trim());

@@ -2133,7 +2133,7 @@ namespace PV2004
 				txtRSDoCepu.Focus();
 				return;
 			}
-			double cep = (double)a;
+			double cep = a;
 
 			str = txtTabRSSparaT.Text.Trim();
 			if (str.Length == 0)
@@ -2222,7 +2222,7 @@ namespace PV2004
 				txtRSPrizma.Focus();
 				return;
 			}
-			double prizma = (double)a;
+			double prizma = a;
 
 			str = txtTabRSSparaZ.Text.Trim();
 			if (str.Length == 0)
@@ -2315,7 +2315,7 @@ namespace PV2004
 					txtTlUser.Focus();
 					return;
 				}
-				b = (double)a;
+				b = a;
 
 				if (lstbxTlBTam.SelectedIndex == (lstbxTlBTam.Items.Count-1))
 				{
@@ -2362,7 +2362,7 @@ namespace PV2004
 						txtTlUser.Focus();
 						return;
 					}
-					b = (double)a;
+					b = a;
 
 					if (lstbxTlBZpet.SelectedIndex == (lstbxTlBZpet.Items.Count-1))
 					{
@@ -2518,7 +2518,7 @@ namespace PV2004
 					txtTlComp.Focus();
 					return;
 				}
-				b = (double)a;
+				b = a;
 
 				// overeni neexistence tloustky v tabulce
 				for (i = 0; i < lstbxTlBTamComp.Items.Count; i++)
@@ -2580,7 +2580,7 @@ namespace PV2004
 						txtTlComp.Focus();
 						return;
 					}
-					b = (double)a;
+					b = a;
 					for (i = 0; i < lstbxTlBZpetComp.Items.Count; i++)
 					{ 
 						vboxu = (string)lstbxTlBZpetComp.Items[i];
@@ -2787,7 +2787,7 @@ namespace PV2004
 			//	tuto otazku klademe, jen kdyz jde o projektovou technologii
 			if (string.Compare(nazevsouboru, "#") == 0)
 			{
-				DialogResult vysl = MessageBox.Show((IWin32Window)this, "Chcete uložit komponentu projektu s technologickými údaji také samostatně na disk ?", 
+				DialogResult vysl = MessageBox.Show(this, "Chcete uložit komponentu projektu s technologickými údaji také samostatně na disk ?", 
 					"Zápis komponenty na disk", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (vysl == DialogResult.No)
 					ulozit = false;
@@ -2896,7 +2896,7 @@ namespace PV2004
 				txtTlUser.Focus();
 				return;
 			}
-			b = (double)a;
+			b = a;
 
 			if (rbUserTam.Checked)
 			{
@@ -2979,7 +2979,7 @@ namespace PV2004
 				txtTlComp.Focus();
 				return;
 			}
-			b = (double)a;
+			b = a;
 
 			if (rbCompTam.Checked)
 			{

@@ -351,7 +351,7 @@ namespace VeltaLia
             if (min_delka_bok > v.delka) return;
 
             double youcep, R, B, f;
-            double pocet = (double)v.pocet_desek_stred;
+            double pocet = v.pocet_desek_stred;
             f = pocet * SNadmirou(v.tloustka_stred) + (pocet - 1.0) * rs_tam;
 
             if (v.tloustka_vyrezu_drene > 0.0) f = f + SNadmirou(v.tloustka_vyrezu_drene) + rs_tam;
@@ -362,11 +362,11 @@ namespace VeltaLia
                 sr[i] = 0.0;
                 tl[i] = 0.0;
 
-                if ((double)tloustka_bok_tam[i] <= 0.0) return;
+                if (tloustka_bok_tam[i] <= 0.0) return;
 
-                tl[i] = (double)tloustka_bok_tam[i];
-                f = f + 2.0 * ((double)SNadmirou((double)tloustka_bok_tam[i]) + rs_tam);
-                B = f - 2.0 * koef_obliny_bok * (double)tloustka_bok_tam[i];
+                tl[i] = tloustka_bok_tam[i];
+                f = f + 2.0 * ((double)SNadmirou(tloustka_bok_tam[i]) + rs_tam);
+                B = f - 2.0 * koef_obliny_bok * tloustka_bok_tam[i];
 
                 if (((100.0) * Math.Pow((double)v.cep[index], 2.0) - Math.Pow(B, 2.0)) > 0.0)
                 {
@@ -514,7 +514,7 @@ namespace VeltaLia
             dl = (double[])v.delka_bok_tam[index];
             sr = (double[])v.sirka_bok_tam[index];
             int kolikrat = (int)v.pocet_hranolku[index];
-            nadmerky = ((double)kolikrat * SNadmirou(v.tloustka_stred) * SNadmirou(v.sirka_stred) * v.delka * Math.Pow(10.0, -6.0)) - ((double)kolikrat * v.tloustka_stred * v.sirka_stred * v.delka * Math.Pow(10.0, -6.0));
+            nadmerky = (kolikrat * SNadmirou(v.tloustka_stred) * SNadmirou(v.sirka_stred) * v.delka * Math.Pow(10.0, -6.0)) - (kolikrat * v.tloustka_stred * v.sirka_stred * v.delka * Math.Pow(10.0, -6.0));
             int i;
             for (i = 0; i < 4; i++)
             {

@@ -1211,7 +1211,7 @@ namespace VeltaLia
 				v.rezna_spara_tam = this.RenderRST((double)cep[cep.Count - 1]);
 			v.rezna_spara_zpet = rezna_spara_zpet;
 			if (bTabRSZ)
-				v.rezna_spara_zpet = this.RenderRSZ((double)v.sirka_stred);
+				v.rezna_spara_zpet = this.RenderRSZ(v.sirka_stred);
 			// pocet desek stred s ohledem na tloustku
 			v.pocet_desek_stred = max_pocet_stred;
 			v.pocet_desek_stred = this.PocetDesekStred((double) cep[0], v.pocet_desek_stred, v.rezna_spara_zpet);

@@ -194,10 +194,10 @@ namespace VeltaLia
                             if(mezisoucet > objem_stredu)
                             {
                                 objem_stredu = mezisoucet;
-                                Komb[0] = (double)mTmp[0];
-                                Komb[1] = (double)mTmp[1];
-                                Komb[2] = (double)mTmp[2];
-                                Komb[3] = (double)mTmp[3];
+                                Komb[0] = mTmp[0];
+                                Komb[1] = mTmp[1];
+                                Komb[2] = mTmp[2];
+                                Komb[3] = mTmp[3];
                             }
                         }
                     }
@@ -713,7 +713,7 @@ namespace VeltaLia
                     if (min < (double)Technologie.TlBComp.TlT[r] && (double)Technologie.TlBComp.TlT[r] < max)//mensi nez posledni nastavena, ale vetsi nez prave nalezena - ==> 2. nejtlustsi
                         min = (double)Technologie.TlBComp.TlT[r];
                 }
-                TlBComp.TlT.Add((double)min);
+                TlBComp.TlT.Add(min);
                 max = min;
             }
             max = 10000000;
@@ -725,7 +725,7 @@ namespace VeltaLia
                     if (min < (double)Technologie.TlBComp.TlZ[r] && (double)Technologie.TlBComp.TlZ[r] < max)//mensi nez posledni nastavena, ale vetsi nez prave nalezena - ==> 2. nejtlustsi
                         min = (double)Technologie.TlBComp.TlZ[r];
                 }
-                TlBComp.TlZ.Add((double)min);
+                TlBComp.TlZ.Add(min);
                 max = min;
             }
         }
@@ -876,7 +876,7 @@ namespace VeltaLia
             v2.rezna_spara_tam = rezna_spara_tam;
             if (bTabRST && cep.Count > 0) v2.rezna_spara_tam = RenderRST((double)cep[cep.Count-1]);
             v2.rezna_spara_zpet = rezna_spara_zpet;
-            if (bTabRSZ) v2.rezna_spara_zpet = RenderRSZ((double)v2.sirka_stred + (double)v2.sirka_stred2);
+            if (bTabRSZ) v2.rezna_spara_zpet = RenderRSZ(v2.sirka_stred + v2.sirka_stred2);
 
 
 			//zpet  - prizma
