@@ -529,9 +529,7 @@ namespace PV2004
 
 			if (ZapsatZvlastSoubor)
 			{
-				DialogResult vysledek = saveFileDialog1.ShowDialog();
-				if (vysledek != DialogResult.OK && string.Compare(nazevsouboru, "#")!=0) return;
-				if(vysledek == DialogResult.OK)
+				if(saveFileDialog1.ShowDialog() == DialogResult.OK)
 				{
 					string chyba="";
 					string novynazev;
@@ -548,6 +546,7 @@ namespace PV2004
 						NazevSouboru=novynazev;
 					}
 				} //dialog OK        
+				else if (string.Compare(nazevsouboru, "#")!=0) return;
 			} // if
 			
 			this.Close();						
