@@ -305,6 +305,11 @@ namespace PV2004
                 if (odpoved == DialogResult.Yes) ZapisProjekt();
 			}
 
+			ProjektNazev dlg=new ProjektNazev();
+			DialogResult odpoved1=dlg.ShowDialog(this);
+
+			if (odpoved1==DialogResult.Cancel) return;
+
 			// inicializace dat
 			this.dataprojektu.Nazev="";
 
@@ -329,10 +334,6 @@ namespace PV2004
 			this.dataprojektu.booNadmerky=false;
 			this.dataprojektu.Nadmerky=VeltaLia.PVBasic.PrazdneNadmerky();
 
-			ProjektNazev dlg=new ProjektNazev();
-			DialogResult odpoved1=dlg.ShowDialog(this);
-
-			if (odpoved1==DialogResult.Cancel) return;
 			this.dataprojektu.Nazev=dlg.Nazev;
 			dlg.Dispose();
 			this.AdresaProjektu="";

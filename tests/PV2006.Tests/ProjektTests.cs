@@ -104,6 +104,12 @@ namespace PV2006.Tests
 				Assert.Equal(new ArrayList { 100.0, 120.0 }, m.dataprojektu.SirkyBok.sirka);
 				Assert.Equal("ano", Stav(m, 7));
 				Assert.Equal("ano", Stav(m, 0));
+
+				// nový projekt se zrušeným názvem nechá otevřený projekt beze změny
+				o.Dialog = delegate(Form f) { o.KlikPotom(f, "btnStorno"); };
+				Obsluha.Klik(m, "mnuNovyProjekt");
+				Assert.Equal("Pila", m.dataprojektu.Nazev);
+				Assert.Equal(new ArrayList { 100.0, 120.0 }, m.dataprojektu.SirkyBok.sirka);
 				m.Close();
 			}
 		}
