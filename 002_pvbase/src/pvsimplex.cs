@@ -378,6 +378,7 @@ public class PVSimplex
 
                 if (iza == n || pc + pres > 0)
                 {
+                    err = 4;
                     Tisk();
                     return;
                 }

@@ -215,6 +215,22 @@ namespace PV2006.Tests
 			Assert.Equal(0, new FileInfo(uloha + ".out").Length);
 			File.Delete(uloha + ".inp");
 			File.Delete(uloha + ".out");
+
+			// x <= 1, max x + y: neomezená úloha
+			using (BinaryWriter w = new BinaryWriter(File.Create(uloha + ".inp")))
+			{
+				w.Write(1); w.Write(2);
+				w.Write(1.0); w.Write(0.0);
+				w.Write(1.0);
+				w.Write(-1);
+				w.Write(1.0); w.Write(1.0);
+				w.Write(1.0);
+			}
+			new PVSimplex().OptimalizacniVypocet(uloha + ".inp", uloha + ".out", out vysledek, out chyba);
+			Assert.Equal("", chyba);
+			Assert.NotEqual(0, vysledek);
+			File.Delete(uloha + ".inp");
+			File.Delete(uloha + ".out");
 		}
 
 		[Fact]
