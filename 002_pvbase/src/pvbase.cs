@@ -94,7 +94,6 @@ namespace VeltaLia
 		tw.WriteStartElement("celkem_bok");
 		tw.WriteElementString("m3", string.Format("{0:0.000000}", mnozstvi_bok));
 		tw.WriteElementString("vytez", string.Format("{0:0.00}", 100.0 * v.celkem_vytez_bok));
-		tw.WriteEndElement();
 		
 		if (VariantaOcenena && (CenovaVytez.bokTAM > 0.0 || CenovaVytez.bokZPET > 0.0))
 		    {
@@ -112,6 +111,7 @@ namespace VeltaLia
 			tw.WriteString(string.Format("{0:0.00}", pom_cena));
 			tw.WriteEndElement();
 			}
+		tw.WriteEndElement();
 
 		tw.WriteStartElement("bok_tam");
 		tw.WriteElementString("m3", string.Format("{0:0.000000}", mnozstvi_bok_tam));

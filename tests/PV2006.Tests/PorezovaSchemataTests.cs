@@ -319,6 +319,16 @@ namespace PV2006.Tests
 			Assert.True(PVBasic.OcenitVariantu(Cenik(), v, out cv, out chyba), chyba);
 			Assert.True(cv.stred > 0 && cv.bokTAM > 0 && cv.piliny > 0 && cv.stepky > 0);
 			Assert.Equal("Kč", cv.mena);
+
+			// cena boků v XML oceněné varianty patří k bokům celkem
+			StringWriter sw = new StringWriter();
+			XmlTextWriter xw = new XmlTextWriter(sw);
+			PVBasic.WritePrizmaXml(xw, v, cv, true);
+			xw.Close();
+			XmlDocument xml = new XmlDocument();
+			xml.LoadXml(sw.ToString());
+			Assert.NotNull(xml.SelectSingleNode("/schema/skupina_suroviny/rezivo/celkem_bok/cena"));
+			Assert.Null(xml.SelectSingleNode("/schema/skupina_suroviny/rezivo/cena"));
 		}
 	}
 }
